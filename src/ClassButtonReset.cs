@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaviour comes entirely from ClassBaseButton.
+/// </summary>
+public class ClassButtonReset : ClassBaseButton {
+
+
+
+}

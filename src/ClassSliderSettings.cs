@@ -1,0 +1,152 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using DG.Tweening;
+using Prelolib;
+
+/// <summary>
+/// Settings slider; hidden buttons toggle debug options once tapped enough times.
+/// </summary>
+public class ClassSliderSettings : ClassBaseMenuSlider
+{
+    public static string SHOW_DEBUG = "SHOW_DEBUG";
+    public GameObject butCredits;
+    public Button butClear;
+    public Text textVer;
+
+    private bool isClick_1;
+    private bool isClick_2;
+    private bool isClick_3;
+    private bool isClick_4;
+    private int n;
+
+	/// <summary>
+	/// Tap counters for the hidden buttons; each resets to 0 when its action fires.
+	/// </summary>
+	private int r;
+
+	private int f;
+    private int g;
+
+    private int noText;
+
+    public override void Start()
+    {
+        base.Start();
+
+        textVer.text = ClassFlags.version;
+    }
+
+    public override void stopedInCenter()
+    {
+        base.stopedInCenter();
+    }
+
+    public override void clickClose()
+    {
+        base.clickClose();
+    }
+    private void clickCredits()
+    {
+        AutoFade.LoadLevel("Credits", 0.5f, 0.5f, Color.black);
+    }
+
+    public void onClickClearProgress()
+    {
+
+        var slider = Instantiate(Resources.Load("sliderClearProgress")) as GameObject;
+    }
+
+    public void click_1()
+    {
+        isClick_1 = true;
+        testClick();
+
+        g++;
+        // Ten taps open and pass levels 1 to 99, a fixed range that ignores CountLevels.
+        if (g == 10)
+        {
+            for (int i = 1; i < 100; i++)
+            {
+                PlayerPrefs.SetInt(ClassIconLevel.OpenLevel + i, 1);
+                PlayerPrefs.SetInt(ClassIconLevel.NoSkipLevel + i, 1);
+                PlayerPrefs.SetInt(ClassIconLevel.PassedLevel + i, 1);
+            }
+            g = 0;
+            clickClose();
+        }
+    }
+
+    public void click_1_5()
+    {
+        noText++;
+        if(noText == 20)
+        {
+            noText = 0;
+            ClassFlags.IsNoText = !ClassFlags.IsNoText;
+            clickClose();
+        }
+    }
+
+    public void click_2()
+    {
+        isClick_2 = true;
+        testClick();
+
+        f++;
+        if (f == 20)
+        {
+            ClassFlags.IsDebugNextLevelVisible = !ClassFlags.IsDebugNextLevelVisible;
+            f = 0;
+            clickClose();
+        }
+
+	}
+    public void click_3()
+    {
+        isClick_3 = true;
+        testClick();
+
+        r = r + 1;
+        if (r == 10)
+        {
+            ClassFlags.IsShowDebug = !ClassFlags.IsShowDebug;
+            // Stored in PlayerPrefs, so the debug state persists between launches.
+            PlayerPrefs.SetInt(SHOW_DEBUG, ClassFlags.IsShowDebug ? 1 : 0);
+            r = 0;
+            clickClose();
+        }
+    }
+
+    public void click_4()
+    {
+        isClick_4 = true;
+        testClick();
+
+        n = n + 1;
+        if (n == 10)
+        {
+           // Ten taps show or hide the clear-progress button; the settings slider stays open.
+           butClear.gameObject.SetActive(!butClear.IsActive());
+           n = 0;
+        }
+    }
+
+    private void testClick()
+    {
+        print("ClassSliderSettings testClick");
+        // Once each of the four hidden buttons has been tapped at least once, levels 1 to
+        // CountLevels-1 are unlocked; the flags are never reset.
+        if(isClick_1 && isClick_2 && isClick_3 && isClick_4)
+        {
+            for (int i = 1; i < ClassFlags.CountLevels; i++)
+            {
+                PlayerPrefs.SetInt(ClassIconLevel.OpenLevel + i, 1);
+                PlayerPrefs.SetInt(ClassIconLevel.NoSkipLevel + i, 1);
+                PlayerPrefs.SetInt(ClassIconLevel.PassedLevel + i, 1);
+            }
+
+            clickClose();
+        }
+    }
+}

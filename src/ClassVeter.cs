@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class ClassVeter : MonoBehaviour
+{
+    // Use this for initialization
+    void Start ()
+    {
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+		
+	}
+
+    /// <summary>
+    /// Logs the click position in world coordinates for testing.
+    /// </summary>
+    void OnMouseUp()
+    {
+        Vector3 pp11 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+        Debug.Log("ClassVeter OnMouseUp " + pp11);
+    }
+    void OnMouseDown()
+    {
+        Vector3 pp11 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+        Debug.Log("ClassVeter OnMouseDown " + pp11);
+
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to EggEpidem.
+/// </summary>
+public class ClassСс : EggEpidem
+{
+}
