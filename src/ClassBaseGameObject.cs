@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Stores;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Stores;
 
 /// <summary>
 /// Explosive: any destroying hit or fire starts a countdown from 3, after which it blows up and

@@ -257,7 +257,7 @@ public class ClassFireBall : ClassDestroyObjects
 		// the ball moves; after that it is one mark per step at the ball.
 		if (!isFirstStartGo)
 		{
-			Vector3[] arrPointsOnSegment = ClassMath.getArrPointsOnSegment(lastPos, base.transform.position, 20f);
+			ArrayList arrPointsOnSegment = ClassMath.getArrPointsOnSegment(lastPos, base.transform.position, 20f);
 			foreach (Vector3 position in arrPointsOnSegment)
 			{
 				Object.Instantiate(prefabTrass, position, Quaternion.identity, base.transform.parent);

@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Класс одной отдельной иконки в группе иконок слайдера покупки монет

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Класс одной отдельной иконки в группе иконок слайдера покупок(Іоравчик) wardrobe

@@ -173,7 +173,7 @@ public class ClassLevelController : ClassBaseGameObject
 
         PlayerPrefs.SetInt(IS_WAS_FIRST_RESET, 1);
         CountReset = 0;
-        ClassSliderYesNoMain.Show(ClassLocalizeText.GetText("If you stuck\non a level\nUSE 'NEXT LEVEL'"),true, isTurnOffSecondButtons:true, isButtonOkClose:true);
+        ClassSliderYesNoMain.Show(ClassLocalizeText.GetText("If you stuck\non a level\nUSE 'NEXT LEVEL'"),true, isShowClose:false);
     }
 
     IEnumerator showMessageRate()
@@ -581,7 +581,7 @@ public class ClassLevelController : ClassBaseGameObject
     {
         unloadCurrentLevel();
         ClassLevelController.NumLevel += 1;
-        AutoFade.LoadLevelByInd(ClassLevelController.NumLevel);
+        AutoFade.LoadLevelByInd(ClassLevelController.NumLevel, 0.5f, 0.5f, Color.black);
     }
 
     public void NEXT_LEVEL_FROM_COMPLETE()
@@ -597,7 +597,7 @@ public class ClassLevelController : ClassBaseGameObject
         CountReset++;
         unloadCurrentLevel();
 
-        AutoFade.LoadLevelByInd(ClassLevelController.NumLevel);
+        AutoFade.LoadLevelByInd(ClassLevelController.NumLevel, 0.5f, 0.5f, Color.black);
     }
 
     static public void SHOP_COINTS()
@@ -605,7 +605,7 @@ public class ClassLevelController : ClassBaseGameObject
         unloadCurrentLevel();
 
         PlayerPrefs.SetString(ClassShopScroll.PREFS_NAME_OPEN, ClassShopScroll.COINTS);
-        AutoFade.LoadLevel("Shop");
+        AutoFade.LoadLevel("Shop", 0.3f, 0.3f, Color.black, true, true);
     }
 
     static public void SHOP_WARDROBE()
@@ -613,7 +613,7 @@ public class ClassLevelController : ClassBaseGameObject
         unloadCurrentLevel();
 
         PlayerPrefs.SetString(ClassShopScroll.PREFS_NAME_OPEN, ClassShopScroll.WARDROBE);
-        AutoFade.LoadLevel("Shop");
+        AutoFade.LoadLevel("Shop", 0.3f, 0.3f, Color.black, true, true);
     }
 
     static public void SHOP_NOADS()
@@ -621,20 +621,20 @@ public class ClassLevelController : ClassBaseGameObject
         unloadCurrentLevel();
 
         PlayerPrefs.SetString(ClassShopScroll.PREFS_NAME_OPEN, ClassShopScroll.REMOVEADS);
-        AutoFade.LoadLevel("Shop");
+        AutoFade.LoadLevel("Shop", 0.3f, 0.3f, Color.black, true, true);
     }
 
     public void SELECTOR()
     {
         unloadCurrentLevel();
 
-        AutoFade.LoadLevel("Selector");
+        AutoFade.LoadLevel("Selector", 0.3f, 0.3f, Color.black, true, true);
     }
 
     public void MENU()
     {
         unloadCurrentLevel();
-        AutoFade.LoadLevel("Menu");
+        AutoFade.LoadLevel("Menu", 0.3f, 0.3f, Color.black, true, true);
     }
 
     static void unloadCurrentLevel()

@@ -146,7 +146,7 @@ public class ClassLevelMenu : MonoBehaviour
 
         if (ClassFlags.IsDebugNextLevelVisible)
         {
-               AutoFade.LoadLevelByInd( UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex+1);
+               AutoFade.LoadLevelByInd( UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex+1, 0.5f, 0.5f, Color.black);
                return;
         }
         if (ClassFlags.IsKids)
@@ -222,7 +222,7 @@ public class ClassLevelMenu : MonoBehaviour
         }
         else
         {
-            but.GetComponent<ClassBaseButton>().startAlphaTo0( isDestroy: false,k:0.05f);
+            but.GetComponent<ClassBaseButton>().startAlphaTo0( isDestory: false,step:0.05f);
         }
     }
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using Prelolib;
 
 /// <summary>
 /// Settings slider; hidden buttons toggle debug options once tapped enough times.

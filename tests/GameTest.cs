@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of the tests: each starts from a reset engine stand-in and the game's statics as they are
+/// at launch, then plays the host: builds objects and prefabs, runs frames.
+/// </summary>
+public abstract class GameTest
+{
+    static List<(FieldInfo field, object value, bool emptyCollection)> launchStatics;
+
+    protected GameTest()
+    {
+        Host.Reset();
+        RestoreLaunchStatics();
+    }
+
+    // The game's statics keep their values between tests in one process, as they would between
+    // scenes: each test starts from the values they have when the game launches.
+    static void RestoreLaunchStatics()
+    {
+        if (launchStatics == null)
+        {
+            launchStatics = new List<(FieldInfo, object, bool)>();
+            foreach (Type t in typeof(ClassCoins).Assembly.GetTypes())
+            {
+                if (t.IsGenericTypeDefinition) continue;
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsLiteral) continue;
+                    object v = f.GetValue(null);
+                    launchStatics.Add((f, v, v is ICollection c && !(v is Array) && c.Count == 0));
+                }
+            }
+        }
+        foreach (var s in launchStatics)
+        {
+            if (!s.field.IsInitOnly) s.field.SetValue(null, s.value);
+            if (s.emptyCollection) (s.value as IList)?.Clear();
+            if (s.emptyCollection) (s.value as IDictionary)?.Clear();
+        }
+    }
+
+    protected static GameObject Child(GameObject parent, string name) { return FirstScene.Child(parent, name); }
+
+    protected static GameObject Prefab(string path) { return Host.Prefab(path, new GameObject(path)); }
+
+    protected static Camera MainCamera()
+    {
+        GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        return camera.AddComponent<Camera>();
+    }
+
+    /// <summary>Screen point of a world point, for the main camera.</summary>
+    protected static Vector3 ScreenPoint(float x, float y)
+    {
+        Camera cam = Camera.main;
+        float aspect = (float)Screen.width / Screen.height;
+        return new Vector3((x / (cam.orthographicSize * aspect) + 1) / 2 * Screen.width, (y / cam.orthographicSize + 1) / 2 * Screen.height, 0);
+    }
+
+    protected static void NoErrors() { Assert.Empty(Host.Errors); }
+}
