@@ -11,7 +11,19 @@ public static class FirstScene
     public static void Build()
     {
         Host.BuildScenes.Add("Preloader");
+        Assets();
+        Host.Open("Preloader", () =>
+        {
+            GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
+            camera.AddComponent<Camera>();
+            GameObject preloader = new GameObject("Preloader");
+            preloader.AddComponent<ClassPreloader>().textDebug = Child(preloader, "textDebug").AddComponent<Text>();
+        });
+    }
 
+    /// <summary>The prefabs that the start loads by path: the menu ad and the fade.</summary>
+    public static void Assets()
+    {
         GameObject adMobeMenu = Host.Prefab("adMobeMenu", new GameObject("adMobeMenu"));
         adMobeMenu.AddComponent<ClassAdMobeMenu>().consol = Child(adMobeMenu, "consol").AddComponent<Text>();
 
@@ -21,14 +33,6 @@ public static class FirstScene
         fade.picClock = Child(sliderFade, "picClock");
         fade.picRenvivan = Child(sliderFade, "picRenvivan");
         foreach (GameObject pic in new[] { fade.picBlack, fade.picClock, fade.picRenvivan }) pic.AddComponent<Image>();
-
-        Host.Open("Preloader", () =>
-        {
-            GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
-            camera.AddComponent<Camera>();
-            GameObject preloader = new GameObject("Preloader");
-            preloader.AddComponent<ClassPreloader>().textDebug = Child(preloader, "textDebug").AddComponent<Text>();
-        });
     }
 
     public static GameObject Child(GameObject parent, string name)

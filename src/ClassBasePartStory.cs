@@ -47,9 +47,13 @@ public class ClassBasePartStory : ClassBaseGameObject
         }
     }
 
+    /// <summary>
+    /// Parks the part off the left edge by 1.2 times its own width; subclasses pick other sides.
+    /// </summary>
     public virtual Vector3 getPointOutOfScreen()
     {
-        return transform.position;
+        float width = GetComponent<RectTransform>().rect.size.x / 100f;
+        return new Vector3(-worldScreenSize.x - width * 1.2f, transform.position.y, transform.position.z);
     }
 
     public virtual void startTween()

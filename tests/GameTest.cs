@@ -20,6 +20,7 @@ public abstract class GameTest
     {
         Host.Reset();
         RestoreLaunchStatics();
+        FirstScene.Assets();
     }
 
     // The game's statics keep their values between tests in one process, as they would between
@@ -51,6 +52,18 @@ public abstract class GameTest
     protected static GameObject Child(GameObject parent, string name) { return FirstScene.Child(parent, name); }
 
     protected static GameObject Prefab(string path) { return Host.Prefab(path, new GameObject(path)); }
+
+    /// <summary>A slider prefab as the menus have them: the slider on the root, a dark panel child.</summary>
+    protected static T SliderPrefab<T>(string path) where T : ClassBaseMenuSlider
+    {
+        GameObject root = Prefab(path);
+        GameObject panel = Child(root, "panel");
+        panel.AddComponent<Image>();
+        T slider = root.AddComponent<T>();
+        slider.mainParent = root;
+        slider.panel = panel;
+        return slider;
+    }
 
     protected static Camera MainCamera()
     {

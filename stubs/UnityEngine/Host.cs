@@ -291,6 +291,7 @@ namespace UnityEngine
         // serializes them (public fields of plain, engine or list types); engine components copy whole.
         internal static Object Clone(Object original, Transform parent)
         {
+            if (ReferenceEquals(original, null)) throw new ArgumentException("The Object you want to instantiate is null.");
             if (original is Component comp)
             {
                 GameObject copy = (GameObject)Clone(comp.gameObject, parent);
