@@ -71,13 +71,5 @@ public abstract class GameTest
         return camera.AddComponent<Camera>();
     }
 
-    /// <summary>Screen point of a world point, for the main camera.</summary>
-    protected static Vector3 ScreenPoint(float x, float y)
-    {
-        Camera cam = Camera.main;
-        float aspect = (float)Screen.width / Screen.height;
-        return new Vector3((x / (cam.orthographicSize * aspect) + 1) / 2 * Screen.width, (y / cam.orthographicSize + 1) / 2 * Screen.height, 0);
-    }
-
-    protected static void NoErrors() { Assert.Empty(Host.Errors); }
+    protected static void NoErrors() { Assert.True(Host.Errors.Count == 0, string.Join("\n", new HashSet<string>(Host.Errors))); }
 }

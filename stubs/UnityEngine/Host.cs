@@ -50,7 +50,7 @@ namespace UnityEngine
         /// <summary>Opens a scene as the engine does at start: objects built by <paramref name="build"/> wake after it.</summary>
         public static void Open(string sceneName, Action build = null)
         {
-            SceneManager.active = new Scene(sceneName, BuildScenes.IndexOf(sceneName));
+            SceneManager.active = new Scene(sceneName, SceneIndex(sceneName));
             Build(build);
         }
 
@@ -273,10 +273,17 @@ namespace UnityEngine
             c.destroyed = true;
         }
 
+        // Build indices past the listed scenes are levels, named "Level" and their index.
+        static int SceneIndex(string name)
+        {
+            if (BuildScenes.Contains(name)) return BuildScenes.IndexOf(name);
+            return name.StartsWith("Level") && int.TryParse(name.Substring(5), out int n) ? n : -1;
+        }
+
         static void LoadPending()
         {
             string name = pendingScene ?? (pendingIndex < BuildScenes.Count ? BuildScenes[pendingIndex] : "Level" + pendingIndex);
-            int index = pendingScene != null ? BuildScenes.IndexOf(pendingScene) : pendingIndex;
+            int index = pendingScene != null ? SceneIndex(pendingScene) : pendingIndex;
             pendingScene = null; pendingIndex = -1;
             foreach (GameObject g in SceneObjects())
                 if (g.transform.parent == null && !g.keepOnLoad) DestroyNow(g);
@@ -328,7 +335,7 @@ namespace UnityEngine
             foreach (Component c in source.components)
             {
                 if (c is Transform) continue;
-                var nc = (Component)Activator.CreateInstance(c.GetType(), true);
+                var nc = Create(c.GetType());
                 copy.Attach(nc);
                 map[c] = nc;
             }
@@ -350,6 +357,22 @@ namespace UnityEngine
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }
+        }
+
+        /// <summary>Makes a script as the engine does: serialized arrays, lists and strings are never null.</summary>
+        internal static Component Create(Type type)
+        {
+            var c = (Component)Activator.CreateInstance(type, true);
+            if (type.Assembly == typeof(Host).Assembly) return c;
+            for (Type t = type; t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(c) != null || !Serialized(f.FieldType)) continue;
+                    if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    else if (f.FieldType == typeof(string)) f.SetValue(c, "");
+                    else if (f.FieldType.IsGenericType) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+                }
+            return c;
         }
 
         static bool Serialized(Type t)

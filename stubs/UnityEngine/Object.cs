@@ -101,7 +101,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component
         {
             if (typeof(Transform).IsAssignableFrom(typeof(T)) && GetComponent<T>() != null) return GetComponent<T>();
-            T c = (T)Activator.CreateInstance(typeof(T), true);
+            T c = (T)Host.Create(typeof(T));
             if (c is Transform t)
             {
                 t.CopyFrom(transform);
@@ -343,7 +343,7 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        internal Vector2 sizeDelta = new Vector2(100, 100);
+        public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
         public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
     }
 }

@@ -54,8 +54,11 @@ namespace UnityEngine.UI
     }
     public class Image : Graphic
     {
+        // Without its own material an image draws with the one default UI material, shared by all.
+        static readonly Material defaultMaterial = new Material();
+        Material own;
         public Sprite sprite { get; set; }
-        public Material material { get; set; }
+        public Material material { get { return own ?? defaultMaterial; } set { own = value; } }
     }
     public class Text : Graphic
     {

@@ -1,0 +1,153 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Plays the host for a level scene: the prefabs a level loads by path, and the objects a level
+/// scene holds (controller, backdrop, eggs, props, disaster icons), with their inspector fields.
+/// </summary>
+public static class Level
+{
+    public static ClassLevelController Controller;
+
+    /// <summary>Opens level <paramref name="number"/> (its build index) with what build makes.</summary>
+    public static void Open(int number, Action build)
+    {
+        Assets();
+        Host.Open("Level" + number, () =>
+        {
+            Camera camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            GameObject controller = new GameObject("levelController");
+            controller.AddComponent<SpriteRenderer>();
+            Controller = controller.AddComponent<ClassLevelController>();
+            Controller.arrAudio = new AudioSource[10];
+            GameObject fon = new GameObject("fon");
+            fon.AddComponent<Image>();
+            fon.AddComponent<ClassPicFon>().obl = FirstScene.Child(fon, "obl");
+            build();
+        });
+    }
+
+    static void Assets()
+    {
+        Prefab("disasterControler").AddComponent<ClassIconController>();
+
+        GameObject levelMenu = Prefab("levelMenu");
+        GameObject canvas = FirstScene.Child(levelMenu, "Canvas");
+        FirstScene.Child(canvas, "timer").AddComponent<Text>();
+        ClassLevelMenu menu = levelMenu.AddComponent<ClassLevelMenu>();
+        menu.textLevel = FirstScene.Child(canvas, "textLevel").AddComponent<Text>();
+        menu.textLevelBlack = FirstScene.Child(canvas, "textLevelBlack").AddComponent<Text>();
+        menu.butPause = Button(canvas, "butPause");
+        menu.butAds = Button(canvas, "butAds");
+        menu.butShop = Button(canvas, "butShop");
+        menu.butSkip = Button(canvas, "butSkip");
+        menu.butSkipNoAds = Button(canvas, "butSkipNoAds");
+        menu.butIconPromo = Button(canvas, "butIconPromo");
+
+        GameObject interlevel = Prefab("adMobeInterlevel");
+        interlevel.AddComponent<ClassAdMobeInterlevelAds>().consol = FirstScene.Child(interlevel, "consol").AddComponent<Text>();
+        GameObject reward = Prefab("adMobeReward");
+        reward.AddComponent<ClassAdMobeReward>().consol = FirstScene.Child(reward, "consol").AddComponent<Text>();
+
+        GameObject nameDisaster = Prefab("nameDisaterInGame");
+        GameObject panel = FirstScene.Child(FirstScene.Child(nameDisaster, "Canvas"), "panel");
+        ClassNameDisasterSlider banner = panel.AddComponent<ClassNameDisasterSlider>();
+        banner.textDisaster = FirstScene.Child(panel, "textDisaster").AddComponent<Text>();
+        banner.textFon = FirstScene.Child(panel, "textFon").AddComponent<Text>();
+    }
+
+    static GameObject Prefab(string path) { return Host.Prefab(path, new GameObject(path)); }
+
+    static Button Button(GameObject parent, string name)
+    {
+        GameObject button = FirstScene.Child(parent, name);
+        button.AddComponent<Image>();
+        button.AddComponent<ClassBaseButton>().bImage = button.GetComponent<Image>();
+        return button.AddComponent<Button>();
+    }
+
+    /// <summary>A disaster icon in the row at the top, tagged "disaster".</summary>
+    public static T Icon<T>(float x) where T : ClassBaseIconDisaster
+    {
+        GameObject icon = new GameObject(typeof(T).Name) { tag = "disaster" };
+        icon.AddComponent<RectTransform>().sizeDelta = new Vector2(1, 1);
+        icon.AddComponent<SpriteRenderer>();
+        icon.transform.position = new Vector3(x, 4, 0);
+        GameObject outline = FirstScene.Child(icon, "obvodka");
+        outline.AddComponent<SpriteRenderer>();
+        T classIcon = icon.AddComponent<T>();
+        classIcon.picObvodka = outline;
+        return classIcon;
+    }
+
+    /// <summary>An egg standing at x, y with its parts and sounds.</summary>
+    public static Egg Egg(float x, float y)
+    {
+        GameObject egg = new GameObject("egg") { tag = "egg" };
+        egg.transform.position = new Vector3(x, y, 0);
+        egg.AddComponent<SpriteRenderer>();
+        egg.AddComponent<Rigidbody2D>();
+        Egg classEgg = egg.AddComponent<Egg>();
+        classEgg.anim = egg.AddComponent<Animator>();
+        classEgg.anim.runtimeAnimatorController = new RuntimeAnimatorController();
+        classEgg.massCircle = egg.AddComponent<CircleCollider2D>();
+        classEgg.biggestCircle = egg.AddComponent<CircleCollider2D>();
+        classEgg.tSkelet = FirstScene.Child(egg, "skelet");
+        classEgg.tSkelet.AddComponent<SpriteRenderer>();
+        classEgg.eggTresch = FirstScene.Child(egg, "tresch");
+        classEgg.eggTresch.AddComponent<SpriteRenderer>();
+        classEgg.eggTresch.AddComponent<Animator>();
+        classEgg.eggTresch.AddComponent<ClassBaseAnimation>();
+        classEgg.eggSliz = Host.Prefab(null, new GameObject("eggSliz"));
+        classEgg.eggSliz.AddComponent<SpriteRenderer>();
+        classEgg.arrBol = new AudioClip[4];
+        classEgg.arrIspug = new AudioClip[2];
+        classEgg.arrDyh = new AudioClip[2];
+        return classEgg;
+    }
+
+    /// <summary>A wooden block that can burn.</summary>
+    public static ClassWoodFire Wood(float x, float y)
+    {
+        GameObject wood = new GameObject("wood") { tag = "wood" };
+        wood.transform.position = new Vector3(x, y, 0);
+        wood.AddComponent<SpriteRenderer>();
+        wood.AddComponent<Rigidbody2D>();
+        wood.AddComponent<BoxCollider2D>();
+        ClassWoodFire classWood = wood.AddComponent<ClassWoodFire>();
+        classWood.fireCollider = wood.AddComponent<CircleCollider2D>();
+        classWood.particle = FirstScene.Child(wood, "fire").AddComponent<ParticleSystem>();
+        classWood.particleBlack = FirstScene.Child(wood, "smoke").AddComponent<ParticleSystem>();
+        return classWood;
+    }
+
+    /// <summary>Screen point of a world point, for the main camera as the level has sized it.</summary>
+    public static Vector3 ScreenPoint(float x, float y)
+    {
+        Camera cam = Camera.main;
+        float aspect = (float)Screen.width / Screen.height;
+        return new Vector3((x / (cam.orthographicSize * aspect) + 1) / 2 * Screen.width, (y / cam.orthographicSize + 1) / 2 * Screen.height, 0);
+    }
+
+    /// <summary>The pointer pressed (or released) at a world point, held for a frame.</summary>
+    public static void Press(float x, float y, bool held = true)
+    {
+        Input.mousePosition = ScreenPoint(x, y);
+        Input.MouseHeld = held;
+        Host.Frame();
+    }
+
+    /// <summary>A tap on a world point: press, then release.</summary>
+    public static void Tap(float x, float y)
+    {
+        Press(x, y);
+        Press(x, y, false);
+    }
+
+    /// <summary>The engine reporting that other touched this object's trigger.</summary>
+    public static void Trigger(Component self, Component other, string message = "OnTriggerEnter2D")
+    {
+        self.gameObject.SendMessage(message, other.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
+    }
+}
