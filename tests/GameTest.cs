@@ -21,6 +21,7 @@ public abstract class GameTest
         Host.Reset();
         RestoreLaunchStatics();
         FirstScene.Assets();
+        Level.Dialog();
     }
 
     // The game's statics keep their values between tests in one process, as they would between

@@ -11,12 +11,13 @@ public static class Level
     public static ClassLevelController Controller;
 
     /// <summary>Opens level <paramref name="number"/> (its build index) with what build makes.</summary>
+    /// <remarks>The level is built the same way again when it is reloaded.</remarks>
     public static void Open(int number, Action build)
     {
         Assets();
-        Host.Open("Level" + number, () =>
+        Action scene = () =>
         {
-            Camera camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
             GameObject controller = new GameObject("levelController");
             controller.AddComponent<SpriteRenderer>();
             Controller = controller.AddComponent<ClassLevelController>();
@@ -25,7 +26,27 @@ public static class Level
             fon.AddComponent<Image>();
             fon.AddComponent<ClassPicFon>().obl = FirstScene.Child(fon, "obl");
             build();
-        });
+        };
+        Host.SceneLoaded = loaded => { if (loaded.buildIndex == number) scene(); };
+        Host.Open("Level" + number, scene);
+    }
+
+    /// <summary>The yes/no dialog prefab ("sliderYesNo") that several screens open.</summary>
+    public static ClassSliderYesNo Dialog()
+    {
+        GameObject root = Prefab("sliderYesNo");
+        GameObject panelMove = FirstScene.Child(FirstScene.Child(root, "Canvas"), "PanelMove");
+        GameObject panel = FirstScene.Child(panelMove, "panel");
+        panel.AddComponent<Image>();
+        ClassSliderYesNo dialog = panelMove.AddComponent<ClassSliderYesNo>();
+        dialog.mainParent = root;
+        dialog.panel = panel;
+        dialog.textMain = FirstScene.Child(panelMove, "textMain").AddComponent<Text>();
+        dialog.textFon = FirstScene.Child(panelMove, "textFon").AddComponent<Text>();
+        dialog.butOk = Button(panelMove, "butOk");
+        dialog.butClose = Button(panelMove, "butClose");
+        root.AddComponent<ClassSliderYesNoMain>();
+        return dialog;
     }
 
     static void Assets()
@@ -44,6 +65,8 @@ public static class Level
         menu.butSkip = Button(canvas, "butSkip");
         menu.butSkipNoAds = Button(canvas, "butSkipNoAds");
         menu.butIconPromo = Button(canvas, "butIconPromo");
+        menu.scores = FirstScene.Child(canvas, "scores");
+        menu.scores.AddComponent<ClassScores>().textScores = menu.scores.AddComponent<Text>();
 
         GameObject interlevel = Prefab("adMobeInterlevel");
         interlevel.AddComponent<ClassAdMobeInterlevelAds>().consol = FirstScene.Child(interlevel, "consol").AddComponent<Text>();
