@@ -21,6 +21,7 @@ public abstract class GameTest
         Host.Reset();
         RestoreLaunchStatics();
         FirstScene.Assets();
+        Level.Assets();
         Level.Dialog();
     }
 

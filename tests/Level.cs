@@ -14,7 +14,6 @@ public static class Level
     /// <remarks>The level is built the same way again when it is reloaded.</remarks>
     public static void Open(int number, Action build)
     {
-        Assets();
         Action scene = () =>
         {
             new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
@@ -49,7 +48,8 @@ public static class Level
         return dialog;
     }
 
-    static void Assets()
+    /// <summary>The prefabs that levels and the selector load by path.</summary>
+    public static void Assets()
     {
         Prefab("disasterControler").AddComponent<ClassIconController>();
 
