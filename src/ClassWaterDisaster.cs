@@ -97,7 +97,7 @@ public class ClassWaterDisaster : ClassBaseGameObject
             go.inWaterEnter();
     }
 
-    void OnTriggerExis2D(Collider2D other)
+    void OnTriggerExit2D(Collider2D other)
     {
         ClassBaseGameObject go = other.gameObject.GetComponent<ClassBaseGameObject>();
         if (go != null)
