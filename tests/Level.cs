@@ -145,6 +145,19 @@ public static class Level
         return classWood;
     }
 
+    /// <summary>A ground block of ClassGround, 10 by 2 units, with a piece prefab to split into.</summary>
+    public static ClassGround Ground(GameObject ground, float x, float y)
+    {
+        ground.tag = "ground";
+        ground.transform.position = new Vector3(x, y, 0);
+        ground.AddComponent<SpriteRenderer>().sprite = Sprite.Create(new Texture2D(1000, 200), new Rect(0, 0, 1000, 200), new Vector2(0.5f, 0.5f));
+        ground.AddComponent<BoxCollider2D>().size = new Vector2(10, 2);
+        ground.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        ClassGround classGround = ground.AddComponent<ClassGround>();
+        classGround.ground = ground;
+        return classGround;
+    }
+
     /// <summary>Screen point of a world point, for the main camera as the level has sized it.</summary>
     public static Vector3 ScreenPoint(float x, float y)
     {
