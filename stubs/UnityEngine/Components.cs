@@ -161,12 +161,13 @@ namespace UnityEngine
     public class RuntimeAnimatorController : Object { public AnimationClip[] animationClips { get; set; } = new AnimationClip[0]; }
     public class Animator : Behaviour
     {
-        /// <summary>Host: the state last asked for with Play.</summary>
+        /// <summary>Host: the state last asked for with Play, and the normalized time asked for.</summary>
         public string PlayedState { get; private set; }
+        public float PlayedTime { get; private set; }
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1;
         public void Play(string stateName) { PlayedState = stateName; }
-        public void Play(string stateName, int layer, float normalizedTime) { PlayedState = stateName; }
+        public void Play(string stateName, int layer, float normalizedTime) { PlayedState = stateName; PlayedTime = normalizedTime; }
     }
 
     public class ParticleSystem : Component
