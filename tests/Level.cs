@@ -11,7 +11,7 @@ public static class Level
     public static ClassLevelController Controller;
 
     /// <summary>Opens level <paramref name="number"/> (its build index) with what build makes.</summary>
-    /// <remarks>The level is built the same way again when it is reloaded.</remarks>
+    /// <remarks>The level, and any level loaded after it, is built the same way.</remarks>
     public static void Open(int number, Action build)
     {
         Action scene = () =>
@@ -26,8 +26,48 @@ public static class Level
             fon.AddComponent<ClassPicFon>().obl = FirstScene.Child(fon, "obl");
             build();
         };
-        Host.SceneLoaded = loaded => { if (loaded.buildIndex == number) scene(); };
+        Host.SceneLoaded = loaded => { if (loaded.name.StartsWith("Level")) scene(); };
         Host.Open("Level" + number, scene);
+    }
+
+    /// <summary>The level-complete screen ("sliderCompleteLevel") with its left and right panels.</summary>
+    public static ClassSliderCompleteLevel CompleteScreen()
+    {
+        GameObject root = Prefab("sliderCompleteLevel");
+        GameObject panel = FirstScene.Child(root, "panel");
+        panel.AddComponent<Image>();
+        ClassSliderCompleteLevel complete = root.AddComponent<ClassSliderCompleteLevel>();
+        complete.mainParent = root;
+        complete.panel = panel;
+        complete.coinsСounter = FirstScene.Child(root, "coins");
+        complete.currentText = FirstScene.Child(root, "current").AddComponent<Text>();
+        complete.bestText = FirstScene.Child(root, "best").AddComponent<Text>();
+        complete.butReset = Button(root, "butReset");
+        complete.butNext = Button(root, "butNext");
+        complete.butSelector = Button(root, "butSelector");
+        complete.eggxellent = FirstScene.Child(root, "eggxellent");
+        complete.eggxellent.AddComponent<Animator>();
+        complete.eggxellent.AddComponent<ClassBaseAnimation>();
+        GameObject right = FirstScene.Child(root, "right");
+        right.AddComponent<RectTransform>();
+        right.AddComponent<ClassSliderCompleteRight>();
+        GameObject left = FirstScene.Child(root, "left");
+        left.AddComponent<RectTransform>();
+        left.AddComponent<ClassSliderCompleteLeft>();
+        return complete;
+    }
+
+    /// <summary>The pause slider prefab ("sliderPause").</summary>
+    public static ClassSliderPause PauseScreen()
+    {
+        GameObject root = Prefab("sliderPause");
+        GameObject panel = FirstScene.Child(root, "panel");
+        panel.AddComponent<Image>();
+        ClassSliderPause pause = root.AddComponent<ClassSliderPause>();
+        pause.mainParent = root;
+        pause.panel = panel;
+        pause.coinsСounter = FirstScene.Child(root, "coins");
+        return pause;
     }
 
     /// <summary>The yes/no dialog prefab ("sliderYesNo") that several screens open.</summary>
@@ -72,6 +112,9 @@ public static class Level
         interlevel.AddComponent<ClassAdMobeInterlevelAds>().consol = FirstScene.Child(interlevel, "consol").AddComponent<Text>();
         GameObject reward = Prefab("adMobeReward");
         reward.AddComponent<ClassAdMobeReward>().consol = FirstScene.Child(reward, "consol").AddComponent<Text>();
+
+        CompleteScreen();
+        PauseScreen();
 
         GameObject nameDisaster = Prefab("nameDisaterInGame");
         GameObject panel = FirstScene.Child(FirstScene.Child(nameDisaster, "Canvas"), "panel");

@@ -10,7 +10,6 @@ public class LevelOutcomeTests : GameTest
 
     void OpenLevel(int number)
     {
-        Host.Prefab("sliderCompleteLevel", new GameObject("sliderCompleteLevel"));
         GameObject meteor = Host.Prefab(null, new GameObject("flyingFire"));
         Level.Open(number, () =>
         {
