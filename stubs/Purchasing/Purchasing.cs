@@ -110,8 +110,10 @@ namespace UnityEngine.Purchasing
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
+            int frame = Host.FrameCount;
             Host.AddTicker(() =>
             {
+                if (Host.FrameCount == frame) return true;
                 if (FailInitialize) { listener.OnInitializeFailed(InitializationFailureReason.PurchasingUnavailable); return false; }
                 var store = new Store();
                 foreach (Product p in builder.products)
