@@ -34,6 +34,8 @@ public class ClassSliderSettings : ClassBaseMenuSlider
         base.Start();
 
         textVer.text = ClassFlags.version;
+        // The credits button calls clickCredits by name when tapped.
+        butCredits.GetComponent<ClassBaseButton>().waitClickEvent(gameObject, "clickCredits");
     }
 
     public override void stopedInCenter()
