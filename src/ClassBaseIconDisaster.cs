@@ -386,7 +386,7 @@ public class ClassBaseIconDisaster : ClassBaseGameObject
 
 	public virtual void setDisasterOver()
 	{
-		if (nameDisaster == ClassNameDisasterSlider.Instance.textDisaster.text)
+		if (nameDisaster == ClassNameDisasterSlider.Instance.nameDisasterEnglish)
 		{
 			ClassNameDisasterSlider.Instance.hide();
 		}
