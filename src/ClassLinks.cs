@@ -49,6 +49,8 @@ public class ClassLinks : MonoBehaviour
     public static void CkickPROMO()
     {
         print("Promo_link=" + Promo_link);
+        // Remembered, so launches after the click are counted and the auto promo stays away.
+        PlayerPrefs.SetInt(IsWasClickToPROMO, 1);
         Application.OpenURL(Promo_link);
     }
   
