@@ -27,10 +27,7 @@ public class FireBallTests : GameTest
             icon = Level.Icon<ClassIconBallDisaster>(-6);
             icon.fireball = ballPrefab;
             Level.Egg(-3, -2);
-            GameObject rock = new GameObject("stone") { tag = "stone" };
-            rock.transform.position = new Vector3(3, -1, 0);
-            rock.AddComponent<SpriteRenderer>();
-            rock.AddComponent<Rigidbody2D>();
+            GameObject rock = Level.Body("stone", "stone", 3, -1);
             rock.AddComponent<BoxCollider2D>();
             stone = rock.AddComponent<ClassStone>();
         });

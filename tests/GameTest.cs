@@ -67,6 +67,23 @@ public abstract class GameTest
         return slider;
     }
 
+    /// <summary>The main menu scene with its canvas.</summary>
+    protected static ClassCanvasMainMenu OpenMenu()
+    {
+        ClassCanvasMainMenu menu = null;
+        Host.Open("Menu", () =>
+        {
+            MainCamera();
+            GameObject canvas = new GameObject("Canvas");
+            menu = canvas.AddComponent<ClassCanvasMainMenu>();
+            menu.textSmashEggs = Child(canvas, "smashEggs").AddComponent<Text>();
+            menu.textDebug = Child(canvas, "debug").AddComponent<Text>();
+            menu.txtVersion = Child(canvas, "version").AddComponent<Text>();
+        });
+        Host.Frame();
+        return menu;
+    }
+
     protected static Camera MainCamera()
     {
         GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };

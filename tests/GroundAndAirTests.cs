@@ -16,10 +16,8 @@ public class GroundAndAirTests : GameTest
 
     static ClassStone Stone(float x, float y)
     {
-        GameObject rock = new GameObject("stone") { tag = "stone" };
-        rock.transform.position = new Vector3(x, y, 0);
-        rock.AddComponent<SpriteRenderer>();
-        rock.AddComponent<Rigidbody2D>().mass = 2;
+        GameObject rock = Level.Body("stone", "stone", x, y);
+        rock.GetComponent<Rigidbody2D>().mass = 2;
         rock.AddComponent<BoxCollider2D>();
         return rock.AddComponent<ClassStone>();
     }

@@ -147,13 +147,20 @@ public static class Level
         return classIcon;
     }
 
+    /// <summary>A tagged object with a sprite and a body at x, y.</summary>
+    public static GameObject Body(string name, string tag, float x, float y)
+    {
+        GameObject body = new GameObject(name) { tag = tag };
+        body.transform.position = new Vector3(x, y, 0);
+        body.AddComponent<SpriteRenderer>();
+        body.AddComponent<Rigidbody2D>();
+        return body;
+    }
+
     /// <summary>An egg standing at x, y with its parts and sounds.</summary>
     public static Egg Egg(float x, float y)
     {
-        GameObject egg = new GameObject("egg") { tag = "egg" };
-        egg.transform.position = new Vector3(x, y, 0);
-        egg.AddComponent<SpriteRenderer>();
-        egg.AddComponent<Rigidbody2D>();
+        GameObject egg = Body("egg", "egg", x, y);
         Egg classEgg = egg.AddComponent<Egg>();
         classEgg.anim = egg.AddComponent<Animator>();
         classEgg.anim.runtimeAnimatorController = new RuntimeAnimatorController();
@@ -176,10 +183,7 @@ public static class Level
     /// <summary>A wooden block that can burn.</summary>
     public static ClassWoodFire Wood(float x, float y)
     {
-        GameObject wood = new GameObject("wood") { tag = "wood" };
-        wood.transform.position = new Vector3(x, y, 0);
-        wood.AddComponent<SpriteRenderer>();
-        wood.AddComponent<Rigidbody2D>();
+        GameObject wood = Body("wood", "wood", x, y);
         wood.AddComponent<BoxCollider2D>();
         ClassWoodFire classWood = wood.AddComponent<ClassWoodFire>();
         classWood.fireCollider = wood.AddComponent<CircleCollider2D>();

@@ -8,22 +8,6 @@ using Xunit;
 /// <summary>J02: the main menu; J30: the back button and the scene buttons.</summary>
 public class MenuTests : GameTest
 {
-    static ClassCanvasMainMenu Menu()
-    {
-        ClassCanvasMainMenu menu = null;
-        Host.Open("Menu", () =>
-        {
-            MainCamera();
-            GameObject canvas = new GameObject("Canvas");
-            menu = canvas.AddComponent<ClassCanvasMainMenu>();
-            menu.textSmashEggs = Child(canvas, "smashEggs").AddComponent<Text>();
-            menu.textDebug = Child(canvas, "debug").AddComponent<Text>();
-            menu.txtVersion = Child(canvas, "version").AddComponent<Text>();
-        });
-        Host.Frame();
-        return menu;
-    }
-
     static void Selector()
     {
         MainCamera();
@@ -36,7 +20,7 @@ public class MenuTests : GameTest
         PlayerPrefs.SetInt(Egg.COUNT_BROKEN_EGGS, 12);
         Prefab("sliderSettings");
         Prefab("sliderSocial");
-        ClassCanvasMainMenu menu = Menu();
+        ClassCanvasMainMenu menu = OpenMenu();
         Assert.Equal("12", menu.textSmashEggs.text);
         Assert.Equal(1, PlayerPrefs.GetInt(ClassIconLevel.NumCurrentLevel));
 
@@ -53,21 +37,21 @@ public class MenuTests : GameTest
         Assert.Equal("Selector_1", SceneManager.GetActiveScene().name);
 
         PlayerPrefs.SetInt(ClassIconLevel.NumCurrentLevel, 101);
-        Menu().onClickPlay();
+        OpenMenu().onClickPlay();
         Host.Seconds(1);
         Assert.Equal("Selector_2", SceneManager.GetActiveScene().name);
 
-        Menu().onClickShop();
+        OpenMenu().onClickShop();
         Host.Seconds(1);
         Assert.Equal("Shop", SceneManager.GetActiveScene().name);
         Assert.Equal(ClassShopScroll.REMOVEADS, PlayerPrefs.GetString(ClassShopScroll.PREFS_NAME_OPEN, ""));
-        Menu().onClickWardrobe();
+        OpenMenu().onClickWardrobe();
         Host.Seconds(1);
         Assert.Equal(ClassShopScroll.WARDROBE, PlayerPrefs.GetString(ClassShopScroll.PREFS_NAME_OPEN, ""));
 
         PlayGamesPlatform.Activate().AcceptSignIn();
         Social.localUser.Authenticate(signedIn => { });
-        menu = Menu();
+        menu = OpenMenu();
         menu.onClickAchievements();
         menu.onClickLeaderboard();
         Assert.Equal(new[] { "achievements", "YOUR_LEADERBOARD_ID" }, PlayGamesPlatform.Instance.ShownUI);
@@ -78,7 +62,7 @@ public class MenuTests : GameTest
     public void EscapeGoesBackToTheLastSceneOrClosesTheTopSlider()
     {
         Host.SceneLoaded = scene => { if (scene.name == "Selector_1") Selector(); };
-        Menu().onClickPlay();
+        OpenMenu().onClickPlay();
         Host.Seconds(1);
         Assert.Equal("Selector_1", SceneManager.GetActiveScene().name);
 

@@ -8,10 +8,7 @@ public class PropsAndEggsTests : GameTest
 {
     static GameObject Body(string name, string tag, float x)
     {
-        GameObject prop = new GameObject(name) { tag = tag };
-        prop.transform.position = new Vector3(x, -2, 0);
-        prop.AddComponent<SpriteRenderer>();
-        prop.AddComponent<Rigidbody2D>();
+        GameObject prop = Level.Body(name, tag, x, -2);
         prop.AddComponent<BoxCollider2D>();
         return prop;
     }

@@ -23,17 +23,7 @@ public class SettingsTests : GameTest
         soundPrefab.picClose = Child(toggle, "off");
         SliderPrefab<ClassSliderClearProgress>("sliderClearProgress");
 
-        ClassCanvasMainMenu menu = null;
-        Host.Open("Menu", () =>
-        {
-            MainCamera();
-            GameObject canvas = new GameObject("Canvas");
-            menu = canvas.AddComponent<ClassCanvasMainMenu>();
-            menu.textSmashEggs = Child(canvas, "smashEggs").AddComponent<Text>();
-            menu.textDebug = Child(canvas, "debug").AddComponent<Text>();
-        });
-        Host.Frame();
-        menu.onClickSettings();
+        OpenMenu().onClickSettings();
         Host.Seconds(1);
         settings = (ClassSliderSettings)Object.FindObjectsOfType(typeof(ClassSliderSettings))[0];
         sound = settings.transform.Find("butSound").GetComponent<ClassButSound>();
