@@ -56,16 +56,7 @@ public abstract class GameTest
     protected static GameObject Prefab(string path) { return Host.Prefab(path, new GameObject(path)); }
 
     /// <summary>A slider prefab as the menus have them: the slider on the root, a dark panel child.</summary>
-    protected static T SliderPrefab<T>(string path) where T : ClassBaseMenuSlider
-    {
-        GameObject root = Prefab(path);
-        GameObject panel = Child(root, "panel");
-        panel.AddComponent<Image>();
-        T slider = root.AddComponent<T>();
-        slider.mainParent = root;
-        slider.panel = panel;
-        return slider;
-    }
+    protected static T SliderPrefab<T>(string path) where T : ClassBaseMenuSlider { return Level.Slider<T>(path); }
 
     /// <summary>The main menu scene with its canvas.</summary>
     protected static ClassCanvasMainMenu OpenMenu()

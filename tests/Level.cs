@@ -30,15 +30,23 @@ public static class Level
         Host.Open("Level" + number, scene);
     }
 
+    /// <summary>A slider prefab as the menus have them: the slider on the root, a dark panel child.</summary>
+    public static T Slider<T>(string path) where T : ClassBaseMenuSlider
+    {
+        GameObject root = Prefab(path);
+        GameObject panel = FirstScene.Child(root, "panel");
+        panel.AddComponent<Image>();
+        T slider = root.AddComponent<T>();
+        slider.mainParent = root;
+        slider.panel = panel;
+        return slider;
+    }
+
     /// <summary>The level-complete screen ("sliderCompleteLevel") with its left and right panels.</summary>
     public static ClassSliderCompleteLevel CompleteScreen()
     {
-        GameObject root = Prefab("sliderCompleteLevel");
-        GameObject panel = FirstScene.Child(root, "panel");
-        panel.AddComponent<Image>();
-        ClassSliderCompleteLevel complete = root.AddComponent<ClassSliderCompleteLevel>();
-        complete.mainParent = root;
-        complete.panel = panel;
+        ClassSliderCompleteLevel complete = Slider<ClassSliderCompleteLevel>("sliderCompleteLevel");
+        GameObject root = complete.gameObject;
         complete.coinsСounter = FirstScene.Child(root, "coins");
         complete.currentText = FirstScene.Child(root, "current").AddComponent<Text>();
         complete.bestText = FirstScene.Child(root, "best").AddComponent<Text>();
@@ -60,13 +68,8 @@ public static class Level
     /// <summary>The pause slider prefab ("sliderPause").</summary>
     public static ClassSliderPause PauseScreen()
     {
-        GameObject root = Prefab("sliderPause");
-        GameObject panel = FirstScene.Child(root, "panel");
-        panel.AddComponent<Image>();
-        ClassSliderPause pause = root.AddComponent<ClassSliderPause>();
-        pause.mainParent = root;
-        pause.panel = panel;
-        pause.coinsСounter = FirstScene.Child(root, "coins");
+        ClassSliderPause pause = Slider<ClassSliderPause>("sliderPause");
+        pause.coinsСounter = FirstScene.Child(pause.gameObject, "coins");
         return pause;
     }
 

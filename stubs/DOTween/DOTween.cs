@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    public class Tween { internal object target; internal bool running; }
+    public class Tween { internal object target; }
     public class Tweener : Tween { }
 
     public static class DOTween
@@ -13,7 +13,7 @@ namespace DG.Tweening
         internal static readonly List<Tween> tweens = new List<Tween>();
         public static bool IsTweening(object target, bool alsoCheckIfIsPlaying = false)
         {
-            return tweens.Exists(t => t.running && ReferenceEquals(t.target, target));
+            return tweens.Exists(t => ReferenceEquals(t.target, target));
         }
     }
 
@@ -21,18 +21,17 @@ namespace DG.Tweening
     {
         public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1, int vibrato = 10, float randomness = 90, bool snapping = false, bool fadeOut = true)
         {
-            var tween = new Tweener { target = target, running = true };
+            var tween = new Tweener { target = target };
             DOTween.tweens.Add(tween);
             Vector3 home = target.position;
             float elapsed = 0;
             Host.AddTicker(() =>
             {
                 elapsed += Time.deltaTime;
-                if (target == null) { tween.running = false; DOTween.tweens.Remove(tween); return false; }
+                if (target == null) { DOTween.tweens.Remove(tween); return false; }
                 if (elapsed >= duration)
                 {
                     target.position = home;
-                    tween.running = false;
                     DOTween.tweens.Remove(tween);
                     return false;
                 }

@@ -12,7 +12,7 @@ public class iTween
     public enum EaseType { easeInQuad, easeOutQuad, easeInCubic, easeOutExpo, easeOutBounce, linear }
     public enum LoopType { none }
 
-    class Run { public GameObject target; public string kind; public bool stopped; }
+    class Run { public GameObject target; public string kind; }
     static readonly List<Run> runs = new List<Run>();
 
     public static Hashtable Hash(params object[] args)
@@ -53,7 +53,7 @@ public class iTween
 
     public static void Stop(GameObject target)
     {
-        foreach (Run r in runs.ToArray()) if (r.target == target) { r.stopped = true; runs.Remove(r); }
+        foreach (Run r in runs.ToArray()) if (r.target == target) runs.Remove(r);
     }
 
     static float Number(Hashtable args, string key, float fallback)
@@ -68,13 +68,13 @@ public class iTween
         EaseType ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.easeOutExpo;
         string complete = args["oncomplete"] as string;
         // As iTween does, a new tween of a kind ends the running one of that kind on the object.
-        foreach (Run r in runs.ToArray()) if (r.target == target && r.kind == kind) { r.stopped = true; runs.Remove(r); }
+        foreach (Run r in runs.ToArray()) if (r.target == target && r.kind == kind) runs.Remove(r);
         var run = new Run { target = target, kind = kind };
         runs.Add(run);
         bool begun = false;
         Host.AddTicker(() =>
         {
-            if (run.stopped || target == null) { runs.Remove(run); return false; }
+            if (!runs.Contains(run) || target == null) { runs.Remove(run); return false; }
             elapsed += unscaled ? Host.FrameTime : Time.deltaTime;
             if (elapsed < delay) return true;
             if (!begun) { begun = true; begin(); }
