@@ -108,12 +108,13 @@ public class MenuTests : GameTest
         NoErrors();
     }
 
-    [Fact]
-    public void LowDevicesGetTheLowImageNames()
+    [Theory]
+    [InlineData(800, 480, "bg", "bg_low")]
+    [InlineData(1920, 1080, "bg_low", "bg")]
+    public void TheScreenDecidesWhetherTheLowImagesAreUsed(int width, int height, string name, string shown)
     {
-        Screen.width = 800;
-        Screen.height = 480;
-        Assert.Equal("bg_low", ClassGameManager.Instance.getRealNameImageForDevice("bg"));
-        Assert.Equal("bg_low", ClassGameManager.Instance.getRealNameImageForDevice("bg_low"));
+        Screen.width = width;
+        Screen.height = height;
+        Assert.Equal(shown, ClassGameManager.Instance.getRealNameImageForDevice(name));
     }
 }

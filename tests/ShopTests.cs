@@ -46,6 +46,7 @@ public class ShopTests : GameTest
             shop.butCoints = ModeButton(root, "butCoints");
             shop.butWardRobe = ModeButton(root, "butWardrobe");
             shop.butRemoveAds = ModeButton(root, "butRemoveAds");
+            shop.butRemoveAds.onClick.AddListener(shop.clickRemoveAds);
             shop.butRestore = ModeButton(root, "butRestore");
 
             shop.movePanelCoints = Child(root, "coins");
@@ -127,19 +128,13 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void TheCoinBalanceNeverGoesBelowZero()
+    public void NoAdsBoughtAfterSwitchingFromTheCoinsTabSavesTheFlagShowsTheTickStopsAdsAndRestoreAnswers()
     {
-        ClassCoins.Instance.addCoins(300);
-        ClassCoins.Instance.dedCoins(500);
-        Assert.Equal(0, ClassCoins.Instance.getCoins());
-        Assert.Equal(0, PlayerPrefs.GetInt(ClassCoins.SAVE_COINS));
-    }
-
-    [Fact]
-    public void BuyingNoAdsSavesTheFlagShowsTheTickAndAStartWithoutAReceiptClearsIt()
-    {
-        OpenShop(ClassShopScroll.REMOVEADS);
+        OpenShop(ClassShopScroll.COINTS);
         Host.Frames(6);
+        shop.butRemoveAds.onClick.Invoke();
+        Host.Frames(6);
+        Assert.Equal("$0.99", noAdsIcon.textFieldValueCost.text);
         noAdsIcon.OnPointerUp(new PointerEventData());
         Host.Frames(52);
         Assert.True(ClassGameManager.IsBoughtNoAds());

@@ -20,14 +20,13 @@ public class SignInTests : GameTest
     {
         SliderPrefab<ClassSliderGPG>("sliderGPG");
         PlayerPrefs.SetInt(Egg.COUNT_BROKEN_EGGS, 7);
-        ClassAchievements.MakeAchiByName(ClassAchievements.USE_FLOOD);
-        Assert.Equal(1, PlayerPrefs.GetInt(ClassAchievements.USE_FLOOD));
-
         ClassButtonGooglePlay signIn = null;
         Host.Open("Menu", () => { MainCamera(); signIn = SignInButton(); });
         Host.Frame();
         signIn.OnPointerUp(new PointerEventData());
         Host.Frames(25);
+        ClassAchievements.MakeAchiByName(ClassAchievements.USE_FLOOD);
+        Assert.Equal(1, PlayerPrefs.GetInt(ClassAchievements.USE_FLOOD));
         Assert.Empty(PlayGamesPlatform.Instance.Progress);
         Assert.True(signIn.butOwn.interactable);
         Assert.Null(GameObject.Find("sliderGPG(Clone)"));

@@ -1,7 +1,8 @@
 // Stand-in for the Google Play Games plugin (GooglePlayGames), not a sign-in service. Activate
 // makes it the Social.Active platform; Authenticate answers false unless the host's own call to
-// AcceptSignIn let the user in; SignOut signs out. Reported progress and scores and the UI asked
-// for are recorded for the host to read.
+// AcceptSignIn let the user in; SignOut signs out. Progress and scores are recorded as sent, signed
+// in or not (signed out they are answered false), and the UI asked for while signed in is recorded
+// for the host to read.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,9 +14,9 @@ namespace GooglePlayGames
     {
         static PlayGamesPlatform instance;
         bool signedIn, accept;
-        /// <summary>Host: achievement ids with the progress reported for them.</summary>
+        /// <summary>Host: achievement ids with the progress sent for them.</summary>
         public readonly Dictionary<string, double> Progress = new Dictionary<string, double>();
-        /// <summary>Host: scores reported, by leaderboard id.</summary>
+        /// <summary>Host: scores sent, by leaderboard id.</summary>
         public readonly Dictionary<string, long> Scores = new Dictionary<string, long>();
         /// <summary>Host: the UI asked for ("achievements" or the leaderboard id).</summary>
         public readonly List<string> ShownUI = new List<string>();
@@ -40,12 +41,12 @@ namespace GooglePlayGames
         public void ShowLeaderboardUI() { if (signedIn) ShownUI.Add(defaultBoard); }
         public void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
-            if (signedIn) Progress[achievementID] = progress;
+            Progress[achievementID] = progress;
             callback?.Invoke(signedIn);
         }
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (signedIn) Scores[board] = score;
+            Scores[board] = score;
             callback?.Invoke(signedIn);
         }
     }

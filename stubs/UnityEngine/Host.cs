@@ -123,7 +123,7 @@ namespace UnityEngine
                 bool any = false;
                 foreach (MonoBehaviour b in Behaviours())
                 {
-                    if (b.started || !b.awoken || !b.enabled) continue;
+                    if (b.started || !b.awoken || !b.enabled || !b.gameObject.activeInHierarchy) continue;
                     b.started = any = true;
                     Call(b, "Start", null, false);
                 }
