@@ -123,7 +123,7 @@ namespace UnityEngine
                 bool any = false;
                 foreach (MonoBehaviour b in Behaviours())
                 {
-                    if (b.started || !b.awoken || !b.enabled || !b.gameObject.activeInHierarchy) continue;
+                    if (b.started || !b.awoken || !b.enabled || !b.gameObject.Live()) continue;
                     b.started = any = true;
                     Call(b, "Start", null, false);
                 }

@@ -1,5 +1,5 @@
 // Stand-in for the game engine (UnityEngine), not the engine: objects, game objects and components.
-// Holds the members src/ calls (shared/API.md); the frame loop that drives them is in Host.cs.
+// Holds the members src/ calls; the frame loop that drives them is in Host.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
