@@ -14,8 +14,7 @@ public static class FirstScene
         Assets();
         Host.Open("Preloader", () =>
         {
-            GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
-            camera.AddComponent<Camera>();
+            MainCamera();
             GameObject preloader = new GameObject("Preloader");
             preloader.AddComponent<ClassPreloader>().textDebug = Child(preloader, "textDebug").AddComponent<Text>();
         });
@@ -24,15 +23,25 @@ public static class FirstScene
     /// <summary>The prefabs that the start loads by path: the menu ad and the fade.</summary>
     public static void Assets()
     {
-        GameObject adMobeMenu = Host.Prefab("adMobeMenu", new GameObject("adMobeMenu"));
+        GameObject adMobeMenu = Prefab("adMobeMenu");
         adMobeMenu.AddComponent<ClassAdMobeMenu>().consol = Child(adMobeMenu, "consol").AddComponent<Text>();
 
-        GameObject sliderFade = Host.Prefab("sliderFade", new GameObject("sliderFade"));
+        GameObject sliderFade = Prefab("sliderFade");
         ClassFade fade = sliderFade.AddComponent<ClassFade>();
         fade.picBlack = Child(sliderFade, "picBlack");
         fade.picClock = Child(sliderFade, "picClock");
         fade.picRenvivan = Child(sliderFade, "picRenvivan");
         foreach (GameObject pic in new[] { fade.picBlack, fade.picClock, fade.picRenvivan }) pic.AddComponent<Image>();
+    }
+
+    /// <summary>An empty prefab registered under its Resources path.</summary>
+    public static GameObject Prefab(string path) { return Host.Prefab(path, new GameObject(path)); }
+
+    /// <summary>The scene's camera, tagged "MainCamera".</summary>
+    public static Camera MainCamera()
+    {
+        GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        return camera.AddComponent<Camera>();
     }
 
     public static GameObject Child(GameObject parent, string name)

@@ -18,7 +18,7 @@ public class AdsTests : GameTest
 
     static void Selector()
     {
-        Host.Open("Selector_1", () => { MainCamera(); new GameObject("Canvas").AddComponent<ClassSelectorCanvasMenu>(); });
+        Host.Open("Selector_1", SelectorScene);
         Host.Frames(2);
     }
 

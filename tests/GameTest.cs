@@ -53,7 +53,7 @@ public abstract class GameTest
 
     protected static GameObject Child(GameObject parent, string name) { return FirstScene.Child(parent, name); }
 
-    protected static GameObject Prefab(string path) { return Host.Prefab(path, new GameObject(path)); }
+    protected static GameObject Prefab(string path) { return FirstScene.Prefab(path); }
 
     /// <summary>A slider prefab as the menus have them: the slider on the root, a dark panel child.</summary>
     protected static T SliderPrefab<T>(string path) where T : ClassBaseMenuSlider { return Level.Slider<T>(path); }
@@ -75,10 +75,13 @@ public abstract class GameTest
         return menu;
     }
 
-    protected static Camera MainCamera()
+    protected static Camera MainCamera() { return FirstScene.MainCamera(); }
+
+    /// <summary>The objects every "Selector_1" scene holds: its camera and menu canvas.</summary>
+    protected static void SelectorScene()
     {
-        GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
-        return camera.AddComponent<Camera>();
+        MainCamera();
+        new GameObject("Canvas").AddComponent<ClassSelectorCanvasMenu>();
     }
 
     protected static void NoErrors() { Assert.True(Host.Errors.Count == 0, string.Join("\n", new HashSet<string>(Host.Errors))); }

@@ -16,7 +16,7 @@ public static class Level
     {
         Action scene = () =>
         {
-            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            FirstScene.MainCamera();
             GameObject controller = new GameObject("levelController");
             controller.AddComponent<SpriteRenderer>();
             Controller = controller.AddComponent<ClassLevelController>();
@@ -33,7 +33,7 @@ public static class Level
     /// <summary>A slider prefab as the menus have them: the slider on the root, a dark panel child.</summary>
     public static T Slider<T>(string path) where T : ClassBaseMenuSlider
     {
-        GameObject root = Prefab(path);
+        GameObject root = FirstScene.Prefab(path);
         GameObject panel = FirstScene.Child(root, "panel");
         panel.AddComponent<Image>();
         T slider = root.AddComponent<T>();
@@ -76,7 +76,7 @@ public static class Level
     /// <summary>The yes/no dialog prefab ("sliderYesNo") that several screens open.</summary>
     public static ClassSliderYesNo Dialog()
     {
-        GameObject root = Prefab("sliderYesNo");
+        GameObject root = FirstScene.Prefab("sliderYesNo");
         GameObject panelMove = FirstScene.Child(FirstScene.Child(root, "Canvas"), "PanelMove");
         GameObject panel = FirstScene.Child(panelMove, "panel");
         panel.AddComponent<Image>();
@@ -94,9 +94,9 @@ public static class Level
     /// <summary>The prefabs that levels and the selector load by path.</summary>
     public static void Assets()
     {
-        Prefab("disasterControler").AddComponent<ClassIconController>();
+        FirstScene.Prefab("disasterControler").AddComponent<ClassIconController>();
 
-        GameObject levelMenu = Prefab("levelMenu");
+        GameObject levelMenu = FirstScene.Prefab("levelMenu");
         GameObject canvas = FirstScene.Child(levelMenu, "Canvas");
         FirstScene.Child(canvas, "timer").AddComponent<Text>();
         ClassLevelMenu menu = levelMenu.AddComponent<ClassLevelMenu>();
@@ -111,22 +111,20 @@ public static class Level
         menu.scores = FirstScene.Child(canvas, "scores");
         menu.scores.AddComponent<ClassScores>().textScores = menu.scores.AddComponent<Text>();
 
-        GameObject interlevel = Prefab("adMobeInterlevel");
+        GameObject interlevel = FirstScene.Prefab("adMobeInterlevel");
         interlevel.AddComponent<ClassAdMobeInterlevelAds>().consol = FirstScene.Child(interlevel, "consol").AddComponent<Text>();
-        GameObject reward = Prefab("adMobeReward");
+        GameObject reward = FirstScene.Prefab("adMobeReward");
         reward.AddComponent<ClassAdMobeReward>().consol = FirstScene.Child(reward, "consol").AddComponent<Text>();
 
         CompleteScreen();
         PauseScreen();
 
-        GameObject nameDisaster = Prefab("nameDisaterInGame");
+        GameObject nameDisaster = FirstScene.Prefab("nameDisaterInGame");
         GameObject panel = FirstScene.Child(FirstScene.Child(nameDisaster, "Canvas"), "panel");
         ClassNameDisasterSlider banner = panel.AddComponent<ClassNameDisasterSlider>();
         banner.textDisaster = FirstScene.Child(panel, "textDisaster").AddComponent<Text>();
         banner.textFon = FirstScene.Child(panel, "textFon").AddComponent<Text>();
     }
-
-    static GameObject Prefab(string path) { return Host.Prefab(path, new GameObject(path)); }
 
     static Button Button(GameObject parent, string name)
     {

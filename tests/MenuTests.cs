@@ -8,12 +8,6 @@ using Xunit;
 /// <summary>J02: the main menu; J30: the back button and the scene buttons.</summary>
 public class MenuTests : GameTest
 {
-    static void Selector()
-    {
-        MainCamera();
-        new GameObject("Canvas").AddComponent<ClassSelectorCanvasMenu>();
-    }
-
     [Fact]
     public void MenuShowsBrokenEggsAndItsButtonsOpenTheirScenesAndSliders()
     {
@@ -61,7 +55,7 @@ public class MenuTests : GameTest
     [Fact]
     public void EscapeGoesBackToTheLastSceneOrClosesTheTopSlider()
     {
-        Host.SceneLoaded = scene => { if (scene.name == "Selector_1") Selector(); };
+        Host.SceneLoaded = scene => { if (scene.name == "Selector_1") SelectorScene(); };
         OpenMenu().onClickPlay();
         Host.Seconds(1);
         Assert.Equal("Selector_1", SceneManager.GetActiveScene().name);

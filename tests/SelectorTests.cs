@@ -15,8 +15,7 @@ public class SelectorTests : GameTest
         icons = new ClassIconLevel[count + 1];
         Host.Open("Selector_1", () =>
         {
-            MainCamera();
-            new GameObject("Canvas").AddComponent<ClassSelectorCanvasMenu>();
+            SelectorScene();
             new GameObject("controller").AddComponent<ClassControllerIconLevelSelector>();
             GameObject scroll = new GameObject("list");
             list = scroll.AddComponent<ClassSelectorScroll>();
