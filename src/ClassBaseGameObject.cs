@@ -131,7 +131,7 @@ public class ClassBaseGameObject : MonoBehaviour
             index += step;
         }
 
-        endActionAlpha0();
+        endActionAlphaFrom0To();
     }
 
     virtual public void endActionAlphaFrom0To()

@@ -21,10 +21,12 @@ public class ClassDestroyObjIfOtherInMe2 : ClassBaseGameObject {
 	}
 
 	IEnumerator waitDelay() {
-		// timeDelay is consumed, so a second trigger entry finishes after a single step.
+		// timeDelay is consumed, so a second trigger entry finishes after a single step; only the
+		// first wait to end makes the shards.
 		while (--timeDelay > 0) {
 			yield return new WaitForFixedUpdate();
 		}
+		if (!isLive) yield break;
 		isLive = false;
 		// Shards are created after the wait, not on contact.
 		objectDestroy.GetComponent<ClassDestroyObjects>().createOskoloks();

@@ -72,7 +72,7 @@ public class ClassDestroyObjects : ClassDynamicObjects
 
             if (box != null)
             {
-                PhysicsMaterial2D m2 = Instantiate(box.sharedMaterial);
+                PhysicsMaterial2D m2 = box.sharedMaterial != null ? Instantiate(box.sharedMaterial) : new PhysicsMaterial2D();
 
                 if (ownFriction > 0)
                 {

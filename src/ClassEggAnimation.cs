@@ -162,7 +162,7 @@ public class ClassEggAnimation : ClassDestroyObjects {
       // Repeat requests for the hurt animation are dropped until pauseRepeate frames have passed
       // since the last one.
       if(nameAnim == EggAnimBol && timeAfterBol < pauseRepeate) return;
-      timeAfterBol = 0;
+      if(nameAnim == EggAnimBol) timeAfterBol = 0;
       anim.speed = 1;
       nameAnimPlaing = nameAnim;
 
@@ -251,7 +251,7 @@ public class ClassEggAnimation : ClassDestroyObjects {
                playAnim(EggAnimMorg);
             }else if(Random.Range(1, 10) > 5){
                playAnim("eggAnimStat");
-            }else{
+            }else if(isLockAnimDyhanie == false){
                playAnim(EggAnimDyhanie);
             }
          }
@@ -269,8 +269,8 @@ public class ClassEggAnimation : ClassDestroyObjects {
       float animLengh  = getAnimLengh (nameAnim);
 
       // Converts a 1-based frame number into a normalized time by dividing by the clip length in
-      // seconds. For example, frame 3 of a 2 s clip gives 1/2*2 = 1.0. A clip name that is not
-      // found gives a length of 0, and the result becomes infinite.
+      // frames. For example, frame 61 of a 2 s clip (120 frames) gives 1/120*60 = 0.5. A clip name
+      // that is not found gives a length of 0, and the result becomes infinite.
       float normalizeIndex  = 1 / animLengh * (numFrame - 1);
       anim.Play(nameAnim, 0, normalizeIndex);
    }
@@ -280,7 +280,7 @@ public class ClassEggAnimation : ClassDestroyObjects {
       float vLength = 0;
       for(int i=0; i<rAC.animationClips.Length; i++){
          if(rAC.animationClips[i].name == nameAnim){
-            vLength = rAC.animationClips[i].length*1;
+            vLength = rAC.animationClips[i].length*60;
          }
       }
 

@@ -10,7 +10,7 @@ public class ClassEpidemArea : ClassBaseGameObject
 		base.Update();
 		if(!isStartHide){
 			// Follows the skeleton of the infected egg; once that egg is gone the area fades out.
-			if(eggParentObjectClass.gameObject!=null){
+			if(eggParentObjectClass!=null){
 				Vector3 posEgg= eggParentObjectClass.tSkelet.transform.position;
 				Vector3 newPos =new Vector3(posEgg.x,posEgg.y,0);
 				transform.position=newPos;

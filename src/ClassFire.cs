@@ -26,6 +26,7 @@ public class ClassFire : ClassBaseGameObject {
       // Matches on the exact GameObject name, so renaming the water trigger stops it putting out
       // fires.
       if(!isStartDestroy && other.gameObject.name == "triggerWater"){
+         isStartDestroy = true;
          startAlphaTo0(true);
       }
    }

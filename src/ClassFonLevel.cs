@@ -70,9 +70,8 @@ public class ClassFonLevel : MonoBehaviour
 		{
 			timerBeforSounds = 0;
 			pauseBeforSounds = Random.Range(2000, 3500);
-			// The int overload of Random.Range excludes the upper bound, so this is always 0 and
-			// only arrSoundAnimal[0] is played.
-			int num2 = Random.Range(0, 1);
+			// The int overload of Random.Range excludes the upper bound, so any clip may be picked.
+			int num2 = Random.Range(0, arrSoundAnimal.Length);
 			Sound.Play(audioSoursFonSounds, arrSoundAnimal[num2], 0.3f, false, true, true);
 		}
 	}

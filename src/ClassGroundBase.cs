@@ -47,14 +47,14 @@ public class ClassGroundBase : ClassStaticObjects
 
         Vector2 pos = transform.position;
 
-        // Seven points trace the box, retrace the bottom and return to the start corner, so every
-        // side is drawn.
+        // Seven points go round the box and back down and up its right side, so every side is
+        // drawn.
         Vector3[] positions = new Vector3[7];
         positions[0] = new Vector3(pos.x + w, pos.y + h, 0);
         positions[1] = new Vector3(pos.x + w, pos.y - h, 0);
         positions[2] = new Vector3(pos.x - w, pos.y - h, 0);
         positions[3] = new Vector3(pos.x - w, pos.y + h, 0);
-        positions[4] = new Vector3(pos.x - w, pos.y - h, 0);
+        positions[4] = new Vector3(pos.x + w, pos.y + h, 0);
         positions[5] = new Vector3(pos.x + w, pos.y - h, 0);
         positions[6] = new Vector3(pos.x + w, pos.y + h, 0);
 

@@ -132,6 +132,7 @@ public class ClassGroundRazlom : ClassGroundSeisma
         if (ifStartRazlom == false)
         {
             ifStartRazlom = true;
+            timeAction = 0;
 
             GameObject nozh  = ClassLandDisaster.cloneNozh;
             refForNewGround2 = nozh.transform.position.x - ClassLandDisaster.nozhHalfWidth;

@@ -82,9 +82,10 @@ public class ClassHomutEgg : ClassBaseGameObject
                 joint.anchor = anchorPoint;
                 joint.connectedAnchor = anchorPoint2;
                 isJointExists = true;
-                // The egg body's ClassStaticObjects is read without a null check, so the egg side
-                // must carry that component.
-                eggBody.isKinematic = !eggBody.gameObject.GetComponent<ClassStaticObjects>().isRealDynamicBody;
+                if (eggBody.gameObject.GetComponent<ClassStaticObjects>() != null)
+                {
+                    eggBody.isKinematic = !eggBody.gameObject.GetComponent<ClassStaticObjects>().isRealDynamicBody;
+                }
                 if (otherBody.gameObject.GetComponent<ClassStaticObjects>() != null)
                 {
                     otherBody.isKinematic = !otherBody.gameObject.GetComponent<ClassStaticObjects>().isRealDynamicBody;
@@ -103,6 +104,8 @@ public class ClassHomutEgg : ClassBaseGameObject
         body1 = null;
         body2 = null;
         isJointExists = false;
+        // The weld goes with the clamp, so the egg is not left joined (or pinned to the world).
+        DestroyObject(joint);
         joint = null;
         base.destroy();
     }

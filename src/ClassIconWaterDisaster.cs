@@ -103,7 +103,7 @@ public class ClassIconWaterDisaster : ClassBaseIconDisaster
     {
         NotificationCenter.getI.removeCallback(ClassWaterDisaster.WATER_MAX, waterHasMax);
         setDeactivate();
-        Sound.Play(audioSours, soundAction, volumeAction, isLoopSoundSelect, false, true);
+        Sound.Play(audioSours, soundAction, volumeAction, isLoopSoundAction, false, true);
     }
 
 	/// <summary>

@@ -104,6 +104,7 @@ public class ClassWoodFire : ClassDestroyObjects
 
             fireCollider.enabled = false;
             isFireing = false;
+            audioSours.Stop();
             StartCoroutine(removeFire());        
         }
     }

@@ -370,8 +370,8 @@ public class Egg : EggEpidem {
       float hs=sRend.bounds.extents.y;
       var mRend =render.bounds;
       float hm=mRend.extents.y;
-      // Places the splat slightly below the egg centre, by two thirds of its half-height.
-      var y=transform.position.y-hs/1.5f;
+      // Places the splat slightly below the egg centre, by two thirds of the egg's half-height.
+      var y=transform.position.y-hm/1.5f;
       ClassLevelController.LevelController.resetTimeWaitLose();
       es.transform.position=new Vector3(transform.position.x,y,0);
       es.transform.localScale=new Vector3(1.2f,1.2f,0);

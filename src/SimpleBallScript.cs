@@ -53,6 +53,8 @@ public class SimpleBallScript : MonoBehaviour
     void Awake()
     {//get ready
         UnityEngine.Random.seed = (int)DateTime.Now.Ticks;
+        // The ground ray starts inside the ball; it must not hit the ball's own collider.
+        Physics2D.queriesStartInColliders = false;
         myTransform = GetComponent<Transform>();
         material = new Material(renderer.material);//create 'material' based on the ball's initial material (we need this different instance, in order to change the color of the ball)
         renderer.material = material;//assign again

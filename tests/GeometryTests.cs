@@ -87,5 +87,6 @@ public class GeometryTests : GameTest
         Assert.Equal(7, ground.positionCount);
         Assert.Equal(new Vector3(5, -2, 0), ground.GetPosition(0));
         Assert.Equal(new Vector3(-5, -4, 0), ground.GetPosition(2));
+        Assert.Equal(new Vector3(5, -2, 0), ground.GetPosition(4));
     }
 }

@@ -97,12 +97,49 @@ public class PropsAndEggsTests : GameTest
         NoErrors();
     }
 
+    static ClassHomutEgg EggClamp(float x)
+    {
+        GameObject homut = new GameObject("homutEgg");
+        homut.transform.position = new Vector3(x, -2, 0);
+        homut.AddComponent<SpriteRenderer>();
+        homut.AddComponent<BoxCollider2D>().isTrigger = true;
+        return homut.AddComponent<ClassHomutEgg>();
+    }
+
+    [Fact]
+    public void AnEggClampLetsTheEggGoWithItsWeldAndWeldsTwoPropsWithoutAnEggToo()
+    {
+        Egg egg = null; ClassStone stone = null, far = null; GameObject plank = null; ClassHomutEgg clamp = null, propsClamp = null;
+        Level.Open(4, () =>
+        {
+            Level.Icon<ClassFireDisasterIcon>(-6);
+            egg = Level.Egg(0, -2);
+            stone = Body("stone", "stone", 1).AddComponent<ClassStone>();
+            clamp = EggClamp(0.5f);
+            far = Body("stone", "stone", 4).AddComponent<ClassStone>();
+            plank = Body("plank", "Untagged", 5);
+            propsClamp = EggClamp(4.5f);
+        });
+        Host.Frames(25);
+        foreach (Component touched in new Component[] { egg, stone, stone }) Level.Trigger(clamp, touched, "OnTriggerStay2D");
+        Assert.Same(stone.body, egg.GetComponent<FixedJoint2D>().connectedBody);
+        foreach (Component touched in new Component[] { far, plank.transform, plank.transform }) Level.Trigger(propsClamp, touched, "OnTriggerStay2D");
+        Assert.Same(far.body, plank.GetComponent<FixedJoint2D>().connectedBody);
+
+        Object.Destroy(stone.gameObject);
+        Host.Seconds(3);
+        Assert.True(clamp == null);
+        Assert.Null(egg.GetComponent<FixedJoint2D>());
+        NoErrors();
+    }
+
     [Fact]
     public void AHitCracksOverItsThresholdAndBreaksOverTheHalvedOneAfterAPause()
     {
         ClassGlass glass = null;
-        Level.Open(4, () => { Level.Egg(6, -2); Level.Icon<ClassFireDisasterIcon>(-6); glass = Glass(-3); });
+        Level.Open(4, () => { Level.Egg(6, -2); Level.Icon<ClassFireDisasterIcon>(-6); glass = Glass(-3); glass.ownFriction = 0.2f; });
         Host.Frames(25);
+        Assert.Equal(0.2f, glass.GetComponent<BoxCollider2D>().sharedMaterial.friction);
         Hit(glass, "egg", 0.9f);
         Assert.False(glass.isCrakStart);
 

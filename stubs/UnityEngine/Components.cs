@@ -264,6 +264,7 @@ namespace UnityEngine
     public struct RaycastHit2D { public Collider2D collider { get; set; } }
     public static class Physics2D
     {
+        public static bool queriesStartInColliders { get; set; } = true;
         /// <summary>No physics: the ray reaches nothing.</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return new RaycastHit2D(); }
     }
