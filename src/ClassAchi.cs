@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ClassAchi:MonoBehaviour
+public class ClassAchi
 {
     public string id;
     public int steps;

@@ -149,6 +149,8 @@ public class ClassAdMobeReward : MonoBehaviour
         {
             showTextConsol("Реклама Закрыта");
             isAdClosedHandle = false;
+            // Closed before its reward: no skip was earned.
+            if (!isAdRewardedHandle) isPressSkip = false;
             IsAdsReadyToShow = false;
             ClassMusic.ResumeMusic();
             Invoke("loadAds", 20);

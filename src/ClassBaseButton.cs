@@ -11,7 +11,7 @@ public class ClassBaseButton : MonoBehaviour, ISelectHandler, IPointerUpHandler,
 {
    public string nameEvent="";
    public bool isOnlyOneTouth;
-   private bool isLock;
+   protected bool isLock;
    public static string BUTTON_DOWN="BUTTON_DOWN";
    public static string BUTTON_UP="BUTTON_UP";
 

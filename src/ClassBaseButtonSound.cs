@@ -30,6 +30,7 @@ public class ClassBaseButtonSound : ClassBaseButton {
    }
 
    public override void OnMouseDown(){
+      if(isLock) return;
       base.OnMouseDown();
 
       changeMode(false);

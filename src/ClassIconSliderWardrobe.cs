@@ -170,7 +170,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
 	/// </summary>
 	void closeYesNo(object sender=null){
 		print("ClassIconSliderWardrobe closeYesNo");
-		NotificationCenter.getI.removeCallback(ClassSliderYesNo.CLICK_OK   ,closeYesNo);
+		NotificationCenter.getI.removeCallback(ClassSliderYesNo.CLICK_CLOSE,closeYesNo);
 		NotificationCenter.getI.removeCallback(ClassSliderYesNo.CLICK_OK   ,okYesNo);
 		NotificationCenter.getI.removeCallback(ClassSliderYesNo.CLICK_OK   ,okYesNoNoMoney);
 	}

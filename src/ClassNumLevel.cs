@@ -9,7 +9,7 @@ public class ClassNumLevel : MonoBehaviour
 		// Level 1 never shows the number banner.
 		if (ClassLevelController.NumLevel > 1)
 		{
-			base.StartCoroutine(this.waitBeforHideNumLevel());
+			base.StartCoroutine("waitBeforHideNumLevel");
 			NotificationCenter.getI.addCallback(ClassBaseIconDisaster.DISASTER_SELECTED, new NotificationCenter.callback(this.startAlpha0));
 		}
 		else
@@ -36,7 +36,7 @@ public class ClassNumLevel : MonoBehaviour
 	{
 		// Unsubscribes first so a later selection does not start a second tween.
 		NotificationCenter.getI.removeCallback(ClassBaseIconDisaster.DISASTER_SELECTED, new NotificationCenter.callback(this.startAlpha0));
-		base.StopCoroutine(this.waitBeforHideNumLevel());
+		base.StopCoroutine("waitBeforHideNumLevel");
 		Hashtable hashtable = new Hashtable();
 		// Scales y by 1.33, so the move direction depends on the sign of the current y.
 		hashtable.Add("position", new Vector3(base.transform.position.x, base.transform.position.y * 1.33f, base.transform.position.z));
@@ -59,6 +59,6 @@ public class ClassNumLevel : MonoBehaviour
 	private void OnDestroy()
 	{
 		NotificationCenter.getI.removeCallback(ClassBaseIconDisaster.DISASTER_SELECTED, new NotificationCenter.callback(this.startAlpha0));
-		base.StopCoroutine(this.waitBeforHideNumLevel());
+		base.StopCoroutine("waitBeforHideNumLevel");
 	}
 }

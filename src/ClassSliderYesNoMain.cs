@@ -14,6 +14,8 @@ public class ClassSliderYesNoMain : MonoBehaviour
 			ClassSliderYesNoMain.SliderYesNoMain = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("sliderYesNo")).GetComponent<ClassSliderYesNoMain>();
 		}
 		ClassSliderYesNoMain.SliderYesNoMain.setText(text, isShowOk, isShowClose, isStartWithMove, fontSize);
+		// An earlier message's timer does not close this one.
+		ClassSliderYesNoMain.SliderYesNoMain.StopCoroutine("waitClose");
 		// A time of 0 or less means the dialog stays until closed.
 		if (timeWaitToClose > 0)
 		{

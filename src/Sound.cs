@@ -26,7 +26,7 @@ public class Sound : MonoBehaviour {
         }
 
         // если воспроизводим длинный звук или зацикленный - добавляем его в контрольнич
-        if (isLong || isLooping) {
+        if ((isLong || isLooping) && !arrSounds.Contains(sourse)) {
             arrSounds.Add(sourse);
         }
 

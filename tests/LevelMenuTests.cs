@@ -120,6 +120,21 @@ public class LevelMenuTests : GameTest
     }
 
     [Fact]
+    public void ARewardedVideoClosedBeforeItsRewardNeitherWinsTheLevelNorUnlocksTheAchievement()
+    {
+        OpenLevel(5);
+        ClassAdMobeReward.Instance.init();
+        Host.Frames(2);
+        MobileAds.CloseEarly = true;
+        ClassLevelMenu.m_Instance.onClickSkip();
+        Host.Seconds(21);
+        Assert.Single(MobileAds.Shown);
+        Assert.Equal(0, PlayerPrefs.GetInt(ClassIconLevel.PassedLevel + 5));
+        Assert.Equal(0, PlayerPrefs.GetInt(ClassAchievements.SKIP_LEVEL));
+        Assert.True(ClassAdMobeReward.IsAdsReadyToShow);
+    }
+
+    [Fact]
     public void ANoAdsBuyerSkipsWithoutAVideoAndAPassedLevelKeepsItsNoSkipFlag()
     {
         PlayerPrefs.SetInt(ClassIconSliderRemoveads.NAME_REMOVEADS + ClassIconSliderRemoveads.IS_BUY, 1);

@@ -39,6 +39,9 @@ public class MusicTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt(ClassButMusic.MUSIC_IDSAVE));
 
         toggle.gameObject.SendMessage("OnMouseDown");
+        toggle.setIsLock(true);
+        toggle.gameObject.SendMessage("OnMouseDown");
+        Assert.Equal(1, PlayerPrefs.GetInt(ClassButMusic.MUSIC_IDSAVE));
         ClassButMusic.IsMuteMusic = 0;
         ClassButMusic.Init();
         Assert.Equal(1, ClassButMusic.IsMuteMusic);

@@ -1,6 +1,7 @@
 // Stand-in for the Google Mobile Ads plugin (GoogleMobileAds.Api), not an ad service: a load makes
 // the ad loaded and raises OnAdLoaded at once, or OnAdFailedToLoad while the host's FailLoads is
-// set; Show raises OnAdClosed (the rewarded video OnAdRewarded first). Shows are recorded.
+// set; Show raises OnAdClosed (the rewarded video OnAdRewarded first, unless the host's CloseEarly
+// is set). Shows are recorded.
 using System;
 using System.Collections.Generic;
 
@@ -10,10 +11,12 @@ namespace GoogleMobileAds.Api
     {
         /// <summary>Host: every load fails while set.</summary>
         public static bool FailLoads;
+        /// <summary>Host: the rewarded video is closed before its reward while set.</summary>
+        public static bool CloseEarly;
         /// <summary>Host: the ad units shown, in order.</summary>
         public static readonly List<string> Shown = new List<string>();
         public static void Initialize(string appId) { }
-        internal static void Reset() { FailLoads = false; Shown.Clear(); RewardBasedVideoAd.instance = null; }
+        internal static void Reset() { FailLoads = CloseEarly = false; Shown.Clear(); RewardBasedVideoAd.instance = null; }
         static MobileAds() { UnityEngine.Host.OnReset(Reset); }
     }
 
@@ -48,7 +51,7 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             if (!Shows()) return;
-            OnAdRewarded?.Invoke(this, EventArgs.Empty);
+            if (!MobileAds.CloseEarly) OnAdRewarded?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
