@@ -161,8 +161,10 @@ public class ClassEggAnimation : ClassDestroyObjects {
    public void playAnim(string nameAnim, int pauseRepeate = 40) {
       // Repeat requests for the hurt animation are dropped until pauseRepeate frames have passed
       // since the last one.
-      if(nameAnim == EggAnimBol && timeAfterBol < pauseRepeate) return;
-      if(nameAnim == EggAnimBol) timeAfterBol = 0;
+      if(nameAnim == EggAnimBol){
+         if(timeAfterBol < pauseRepeate) return;
+         timeAfterBol = 0;
+      }
       anim.speed = 1;
       nameAnimPlaing = nameAnim;
 

@@ -366,8 +366,6 @@ public class Egg : EggEpidem {
     }
    public override void createOskoloks(){
       GameObject es=Object.Instantiate(eggSliz);
-     var sRend =es.GetComponent<SpriteRenderer>();
-      float hs=sRend.bounds.extents.y;
       var mRend =render.bounds;
       float hm=mRend.extents.y;
       // Places the splat slightly below the egg centre, by two thirds of the egg's half-height.

@@ -45,6 +45,16 @@ public class PropsAndEggsTests : GameTest
         return blow;
     }
 
+    /// <summary>A clamp at x on the props' line: a sprite and a trigger box.</summary>
+    static T Clamp<T>(float x) where T : ClassBaseGameObject
+    {
+        GameObject homut = new GameObject("homut");
+        homut.transform.position = new Vector3(x, -2, 0);
+        homut.AddComponent<SpriteRenderer>();
+        homut.AddComponent<BoxCollider2D>().isTrigger = true;
+        return homut.AddComponent<T>();
+    }
+
     [Fact]
     public void GlassShattersIntoFadingShardsStoneHoldsAClampBindsAndTheBarrelLeavesFire()
     {
@@ -62,11 +72,7 @@ public class PropsAndEggsTests : GameTest
             barrel.fire = fire;
             barrel.blow = BlowPrefab();
             barrel.oskolki = Shards();
-            GameObject homut = new GameObject("homut");
-            homut.transform.position = new Vector3(-2, -2, 0);
-            homut.AddComponent<SpriteRenderer>();
-            homut.AddComponent<BoxCollider2D>().isTrigger = true;
-            clamp = homut.AddComponent<ClassHomut>();
+            clamp = Clamp<ClassHomut>(-2);
         });
         Host.Frames(25);
         foreach (Component touched in new Component[] { glass, stone, stone })
@@ -97,15 +103,6 @@ public class PropsAndEggsTests : GameTest
         NoErrors();
     }
 
-    static ClassHomutEgg EggClamp(float x)
-    {
-        GameObject homut = new GameObject("homutEgg");
-        homut.transform.position = new Vector3(x, -2, 0);
-        homut.AddComponent<SpriteRenderer>();
-        homut.AddComponent<BoxCollider2D>().isTrigger = true;
-        return homut.AddComponent<ClassHomutEgg>();
-    }
-
     [Fact]
     public void AnEggClampLetsTheEggGoWithItsWeldAndWeldsTwoPropsWithoutAnEggToo()
     {
@@ -115,10 +112,10 @@ public class PropsAndEggsTests : GameTest
             Level.Icon<ClassFireDisasterIcon>(-6);
             egg = Level.Egg(0, -2);
             stone = Body("stone", "stone", 1).AddComponent<ClassStone>();
-            clamp = EggClamp(0.5f);
+            clamp = Clamp<ClassHomutEgg>(0.5f);
             far = Body("stone", "stone", 4).AddComponent<ClassStone>();
             plank = Body("plank", "Untagged", 5);
-            propsClamp = EggClamp(4.5f);
+            propsClamp = Clamp<ClassHomutEgg>(4.5f);
         });
         Host.Frames(25);
         foreach (Component touched in new Component[] { egg, stone, stone }) Level.Trigger(clamp, touched, "OnTriggerStay2D");
