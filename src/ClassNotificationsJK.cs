@@ -20,7 +20,7 @@ public class ClassNotificationsJK : MonoBehaviour
 	public static void SetShceduledNotify(string pTitle, string pText, int pSeconds, int id, string idChannelNotify, string isDWS = "no")
 	{
 		Debug.Log("ClassNotificationsJK SetShceduledNotify 3");
-		// Android-only bridge; a new Java class handle is made per call.
+		// Android-only bridge; a new Java class handle is made and released per call.
 		AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.TalbeVel.CoverOrange.gp.jkextension.JKExtension");
 		if (androidJavaClass != null)
 		{
@@ -33,6 +33,7 @@ public class ClassNotificationsJK : MonoBehaviour
 				idChannelNotify,
 				isDWS
 			});
+			androidJavaClass.Dispose();
 		}
 	}
 
@@ -48,6 +49,7 @@ public class ClassNotificationsJK : MonoBehaviour
 			{
 				idChannelNotify
 			});
+			androidJavaClass.Dispose();
 		}
 	}
 

@@ -36,6 +36,10 @@ public class ClassShowAdsButton : ClassButtonAds
 		if (this.but.interactable != ClassAdMobeReward.IsAdsReadyToShow)
 		{
 			this.but.interactable = ClassAdMobeReward.IsAdsReadyToShow;
+			if (this.but.interactable && iTween.Count(base.gameObject) == 0)
+			{
+				this.butAnimation();
+			}
 			if (base.GetComponent<Animator>() != null)
 			{
 				if (this.but.interactable)
@@ -53,7 +57,8 @@ public class ClassShowAdsButton : ClassButtonAds
 
 	/// <summary>
 	/// Loops itself through oncomplete every 3 s; while no ad is ready it punches by 0, which keeps
-	/// the loop alive without motion.
+	/// the loop alive without motion. A non-interactable button ends the loop, and testInteractable
+	/// starts it again when the button turns interactable.
 	/// </summary>
 	private void butAnimation()
 	{

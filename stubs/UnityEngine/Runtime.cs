@@ -131,7 +131,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute { }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         /// <summary>Host: every static call made through the bridge, as "class.method" with its arguments.</summary>
         public static readonly List<KeyValuePair<string, object[]>> Calls = new List<KeyValuePair<string, object[]>>();
@@ -140,6 +140,8 @@ namespace UnityEngine
         {
             Calls.Add(new KeyValuePair<string, object[]>(className + "." + methodName, args));
         }
+        /// <summary>The stand-in holds no native reference, so there is nothing to release.</summary>
+        public void Dispose() { }
     }
     public class AndroidJavaClass : AndroidJavaObject
     {

@@ -1,7 +1,7 @@
 // Stand-in for the iTween plugin, not the plugin: MoveTo, ScaleTo and PunchPosition with the keys
 // src/ passes ("position", "x", "y", "time", "delay", "easetype", "looptype", "oncomplete",
-// "ignoretimescale"). Tweens advance with the engine stand-in's frame loop and call "oncomplete"
-// by SendMessage on the object when they end.
+// "ignoretimescale"), Stop and Count. Tweens advance with the engine stand-in's frame loop and call
+// "oncomplete" by SendMessage on the object when they end.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,6 +54,12 @@ public class iTween
     public static void Stop(GameObject target)
     {
         foreach (Run r in runs.ToArray()) if (r.target == target) runs.Remove(r);
+    }
+
+    /// <summary>Tweens on the object, waiting out their delay or running.</summary>
+    public static int Count(GameObject target)
+    {
+        return runs.FindAll(r => r.target == target).Count;
     }
 
     static float Number(Hashtable args, string key, float fallback)
