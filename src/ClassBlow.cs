@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Short-lived explosion trigger. onMiddle and onEnd appear to be animation callbacks.
+/// Short-lived explosion trigger. onMiddle and onEnd are called by its animation.
 /// </summary>
 public class ClassBlow : MonoBehaviour {
 

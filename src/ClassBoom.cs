@@ -29,8 +29,7 @@ public class ClassBoom : MonoBehaviour {
          parts.Play();
       }
 
-      foreach (Object o in Object.FindObjectsOfType(typeof(ClassStaticObjects))) {
-         ClassStaticObjects s = (ClassStaticObjects)o;
+      foreach (ClassStaticObjects s in Object.FindObjectsOfType(typeof(ClassStaticObjects))) {
          // Same rule as ClassBlow: the object that made the blast is not pushed.
          if (s.gameObject != sender && Vector3.Distance(s.transform.position, posBoom) <= radius) {
             s.onBlow(posBoom, kForce);

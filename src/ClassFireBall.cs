@@ -90,8 +90,8 @@ public class ClassFireBall : ClassDestroyObjects
 		// Very high first value, so the blast and other effects barely move the ball and it reacts
 		// mainly to the player's pull.
 		createOwnPhysicParam(99999f, 0.01f);
-		GameObject gameObject = (GameObject)Object.Instantiate(blow, base.transform.parent);
-		objBoom = gameObject.GetComponent<ClassBoom>();
+		GameObject boom = Object.Instantiate(blow, base.transform.parent);
+		objBoom = boom.GetComponent<ClassBoom>();
 		objBoom.createParts(50, kRadiusBlow);
 		NotificationCenter.getI.postNotification(BALL_CREATED, base.gameObject);
 		NotificationCenter.getI.addCallback(ClassBaseIconDisaster.MOUSE_DOWN_HAPPENED, someButtonPress);
@@ -110,8 +110,8 @@ public class ClassFireBall : ClassDestroyObjects
 
 	private void someDisasterSelected(object e)
 	{
-		ClassBaseIconDisaster component = (e as GameObject).GetComponent<ClassBaseIconDisaster>();
-		if (component != null && !(component is ClassIconBallDisaster))
+		ClassBaseIconDisaster icon = (e as GameObject).GetComponent<ClassBaseIconDisaster>();
+		if (icon != null && !(icon is ClassIconBallDisaster))
 		{
 			isOtherDisasterSelect = true;
 		}
@@ -119,8 +119,8 @@ public class ClassFireBall : ClassDestroyObjects
 
 	private void someDisasterUnselected(object e)
 	{
-		ClassBaseIconDisaster component = (e as GameObject).GetComponent<ClassBaseIconDisaster>();
-		if (component != null && !(component is ClassIconBallDisaster))
+		ClassBaseIconDisaster icon = (e as GameObject).GetComponent<ClassBaseIconDisaster>();
+		if (icon != null && !(icon is ClassIconBallDisaster))
 		{
 			isOtherDisasterSelect = false;
 		}
@@ -149,18 +149,14 @@ public class ClassFireBall : ClassDestroyObjects
 		float t = base.transform.localScale.x;
 		while (base.transform.localScale.x < 1.3f && !isStartCancel)
 		{
-			float num;
-			// Only x takes the new value; y and z keep the previous step's value, so the scale is
-			// briefly uneven.
-			t = (num = t + 0.04f);
-			base.transform.localScale = new Vector3(num, t, t);
+			t += 0.04f;
+			base.transform.localScale = new Vector3(t, t, t);
 			yield return new WaitForFixedUpdate();
 		}
 		while (base.transform.localScale.x > 1f && !isStartCancel)
 		{
-			float num2;
-			t = (num2 = t - 0.02f);
-			base.transform.localScale = new Vector3(num2, t, t);
+			t -= 0.02f;
+			base.transform.localScale = new Vector3(t, t, t);
 			yield return new WaitForFixedUpdate();
 		}
 		base.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -185,11 +181,11 @@ public class ClassFireBall : ClassDestroyObjects
 		// end of this method, so sparks appear only while ground contact continues.
 		if (isIskry)
 		{
-			float num = Random.Range(0.9f, 1.6f);
+			float scale = Random.Range(0.9f, 1.6f);
 			float z = Random.Range(0, 360);
-			GameObject gameObject = Object.Instantiate(iskra, contactWithGround, Quaternion.identity, base.transform.parent);
-			gameObject.transform.Rotate(Vector3.forward * z);
-			gameObject.transform.localScale = new Vector3(num, num, num);
+			GameObject spark = Object.Instantiate(iskra, contactWithGround, Quaternion.identity, base.transform.parent);
+			spark.transform.Rotate(Vector3.forward * z);
+			spark.transform.localScale = new Vector3(scale, scale, scale);
 			Sound.Play(audioSours, soundIskry, 0.3f, true, true, false);
 		}
 		if (Input.GetMouseButton(0))
@@ -224,16 +220,16 @@ public class ClassFireBall : ClassDestroyObjects
 	private void moveBall()
 	{
 		timeInGo++;
-		Vector3 vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		vector.z = 0f;
+		Vector3 cursor = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		cursor.z = 0f;
 		Vector3 position = base.transform.position;
 		position.z = 0f;
 		// The impulse grows with distance and mass. With mass 1, a cursor 4 units away and
 		// forceMove 0.25, the push is 1 toward the cursor.
-		float f = Vector3.Distance(vector, position);
-		float num = body.mass * f * forceMove;
-		Vector3 vector2 = (vector - position).normalized;
-		body.AddForce(vector2 * num, ForceMode2D.Impulse);
+		float distance = Vector3.Distance(cursor, position);
+		float impulse = body.mass * distance * forceMove;
+		Vector3 direction = (cursor - position).normalized;
+		body.AddForce(direction * impulse, ForceMode2D.Impulse);
 		if (!isFirstStartGo)
 		{
 			NotificationCenter.getI.postNotification(BALL_START_GO, base.gameObject);
@@ -243,7 +239,7 @@ public class ClassFireBall : ClassDestroyObjects
 		if (!isShowHint && timeInGo == 30)
 		{
 			isShowHint = true;
-			if ((bool)ClassFingerStart2.FingerStart2)
+			if (ClassFingerStart2.FingerStart2)
 			{
 				ClassFingerStart2.FingerStart2.iconSelected();
 			}
@@ -276,10 +272,8 @@ public class ClassFireBall : ClassDestroyObjects
 		// segment between lastPos and the ball does not have zero length.
 		if (lastPos.Equals(base.transform.position) && --pauseTrace < 0)
 		{
-			float num = Random.Range(-0.02f, 0.02f);
-			float num2 = Random.Range(-0.02f, 0.02f);
-			lastPos.x += num;
-			lastPos.y += num2;
+			lastPos.x += Random.Range(-0.02f, 0.02f);
+			lastPos.y += Random.Range(-0.02f, 0.02f);
 			pauseTrace = Random.Range(2, 7);
 		}
 	}
@@ -298,11 +292,10 @@ public class ClassFireBall : ClassDestroyObjects
 	{
 		if (!isDestroyStart && !isStartCancel)
 		{
-			GameObject gameObject = collision.gameObject;
-			if (gameObject.GetComponent<TestMesh>() != null || gameObject.GetComponent<ClassGroundBase>() != null)
+			GameObject other = collision.gameObject;
+			if (other.GetComponent<TestMesh>() != null || other.GetComponent<ClassGroundBase>() != null)
 			{
-				ContactPoint2D val = collision.contacts[0];
-				createIskry(val.point);
+				createIskry(collision.contacts[0].point);
 			}
 			else
 			{
@@ -351,9 +344,8 @@ public class ClassFireBall : ClassDestroyObjects
 		float kof = base.transform.localScale.x;
 		while (base.transform.localScale.x > 0f)
 		{
-			float num;
-			kof = (num = kof - 0.03f);
-			base.transform.localScale = new Vector3(num, kof, kof);
+			kof -= 0.03f;
+			base.transform.localScale = new Vector3(kof, kof, kof);
 			yield return new WaitForFixedUpdate();
 		}
 		base.transform.localScale = new Vector3(0f, 0f, 0f);

@@ -13,17 +13,17 @@ public class ClassMath : MonoBehaviour
 		// back down before storing.
 		start *= 100f;
 		end *= 100f;
-		ArrayList arrayList = new ArrayList();
-		float num = Vector3.Distance(start, end);
-		float num2 = 0f;
-		while (num2 < num)
+		ArrayList points = new ArrayList();
+		float length = Vector3.Distance(start, end);
+		float distance = 0f;
+		while (distance < length)
 		{
-			Vector3 pointOnSegment = ClassMath.getPointOnSegment(start, end, num2);
+			Vector3 pointOnSegment = getPointOnSegment(start, end, distance);
 			pointOnSegment /= 100f;
-			arrayList.Add(pointOnSegment);
-			num2 += step;
+			points.Add(pointOnSegment);
+			distance += step;
 		}
-		return arrayList;
+		return points;
 	}
 
 	/// <summary>
@@ -39,8 +39,8 @@ public class ClassMath : MonoBehaviour
 		}
 		else
 		{
-			float num = Mathf.Sqrt((start.x - end.x) * (start.x - end.x) + (start.y - end.y) * (start.y - end.y));
-			if (num == 0f)
+			float length = Mathf.Sqrt((start.x - end.x) * (start.x - end.x) + (start.y - end.y) * (start.y - end.y));
+			if (length == 0f)
 			{
 				result = start;
 			}
@@ -48,9 +48,9 @@ public class ClassMath : MonoBehaviour
 			{
 				// distance becomes a fraction of the length; values above the length extrapolate
 				// past end.
-				num = distance / num;
-				result.x = start.x + num * (end.x - start.x);
-				result.y = start.y + num * (end.y - start.y);
+				float fraction = distance / length;
+				result.x = start.x + fraction * (end.x - start.x);
+				result.y = start.y + fraction * (end.y - start.y);
 			}
 		}
 		return result;
