@@ -203,9 +203,9 @@ public class ClassBaseIconDisaster : ClassBaseGameObject
 	{
 		bool isAnyIconMove = false;
 
-		foreach (ClassBaseIconDisaster iiconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
+		foreach (ClassBaseIconDisaster iconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
 		{
-			if (iiconDisaster.isMove)
+			if (iconDisaster.isMove)
 			{
 				isAnyIconMove = true;
 				break;
@@ -218,11 +218,11 @@ public class ClassBaseIconDisaster : ClassBaseGameObject
 	public static ArrayList GetNameStartedDisasters()
 	{
 		ArrayList arrNames = new ArrayList();
-		foreach (ClassBaseIconDisaster iiconDisaster in ArrIconDisasterObjClass)
+		foreach (ClassBaseIconDisaster iconDisaster in ArrIconDisasterObjClass)
 		{
-			if (iiconDisaster.isStarted)
+			if (iconDisaster.isStarted)
 			{
-				arrNames.Add(iiconDisaster.nameDisaster);
+				arrNames.Add(iconDisaster.nameDisaster);
 			}
 		}
 		return arrNames;
@@ -524,19 +524,19 @@ public class ClassBaseIconDisaster : ClassBaseGameObject
 		float curMinDist = float.MaxValue;
 		ClassBaseIconDisaster nearestClassBaseIconDisaster = null;
 
-		foreach (ClassBaseIconDisaster iiconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
+		foreach (ClassBaseIconDisaster iconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
 		{
-			if (iiconDisaster.isMouseEvent)
+			if (iconDisaster.isMouseEvent)
 			{
-				float curDistMouse = iiconDisaster.distMouse;
+				float curDistMouse = iconDisaster.distMouse;
 				if (curDistMouse < curMinDist)
 				{
 					curMinDist = curDistMouse;
-					nearestClassBaseIconDisaster = iiconDisaster;
+					nearestClassBaseIconDisaster = iconDisaster;
 				}
 				// Flags are cleared as they are read, so a stale hit cannot carry over to the next
 				// event.
-				iiconDisaster.isMouseEvent = false;
+				iconDisaster.isMouseEvent = false;
 			}
 		}
 		if (nearestClassBaseIconDisaster != null)
@@ -555,10 +555,10 @@ public class ClassBaseIconDisaster : ClassBaseGameObject
 		// nearest.
 		if (!isWasDown)
 		{
-			foreach (ClassBaseIconDisaster iiconDisaster2 in ClassBaseIconDisaster.ArrIconDisasterObjClass)
+			foreach (ClassBaseIconDisaster iconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
 			{
-				iiconDisaster2.isMouseEvent = false;
-				iiconDisaster2.isMousePress = false;
+				iconDisaster.isMouseEvent = false;
+				iconDisaster.isMousePress = false;
 			}
 		}
 	}

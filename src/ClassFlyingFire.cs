@@ -86,7 +86,7 @@ public class ClassFlyingFire : ClassDynamicObjects
 		if (!isStartBlow)
 		{
 			// The sprite is flipped horizontally every physics step until the blast.
-			render.transform.localScale = new Vector2(0f - render.transform.localScale.x, render.transform.localScale.y);
+			render.transform.localScale = new Vector2(-render.transform.localScale.x, render.transform.localScale.y);
 		}
 	}
 

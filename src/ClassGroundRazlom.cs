@@ -36,7 +36,7 @@ public class ClassGroundRazlom : ClassGroundSeisma
         groundHalfWidth = this.spriteRender.bounds.extents.x;
 
         float   worldWidth  = groundHalfWidth * 2.0f / transform.localScale.x;
-        float   picWidth    = (float)spriteRender.sprite.texture.width;
+        float   picWidth    = spriteRender.sprite.texture.width;
         scaleKoord          = picWidth / worldWidth;
 
         // The ratio worked out above is overwritten, so pixels per world unit is always 100.

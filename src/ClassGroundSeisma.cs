@@ -72,7 +72,7 @@ public class ClassGroundSeisma : ClassGroundBase
 
         Vector3 vec = new Vector3(transform.position.x, transform.position.y + delta/ curScale, 0);
 
-        body.MovePosition((Vector2)vec);
+        body.MovePosition(vec);
         curPic += delta;
 
         // A half swing ends once the summed delta reaches 1 in size; the divisor changes only

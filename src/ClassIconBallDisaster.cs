@@ -16,7 +16,7 @@ public class ClassIconBallDisaster : ClassBaseIconDisaster
     public override void Start()
     {
         base.Start();
-        // ID is static and is never reset in the code shown, so idd keeps rising across levels.
+        // ID is static and is never reset, so idd keeps rising across levels.
         ID++;
         idd = ID;
         nameDisaster = "Ball Lightning";
@@ -40,8 +40,8 @@ public class ClassIconBallDisaster : ClassBaseIconDisaster
         {
             // The ball appears at three quarters of the screen height. Its force and blast radius
             // are scaled by this icon's factors.
-            GameObject objB = Instantiate(fireball, new Vector3(0, worldScreenSize.y * 0.75f, 0), Quaternion.identity) as GameObject;
-            curBall = objB.GetComponent<ClassFireBall>();
+            GameObject ball = Instantiate(fireball, new Vector3(0, worldScreenSize.y * 0.75f, 0), Quaternion.identity);
+            curBall = ball.GetComponent<ClassFireBall>();
             curBall.kForce *= kForce;
             curBall.kRadiusBlow *= kRadiusBlow;
             NotificationCenter.getI.addCallback(ClassFireBall.BALL_START_GO, new NotificationCenter.callback(startBallToAim));

@@ -52,7 +52,7 @@ public class ClassIconBeeDisaster : ClassBaseIconDisaster
 
             // The hive spawns at the top edge of the screen, with this icon's tuning copied onto
             // it.
-            curUley = Instantiate(uley, new Vector3(0, worldScreenSize.y, 0), Quaternion.identity) as GameObject;
+            curUley = Instantiate(uley, new Vector3(0, worldScreenSize.y, 0), Quaternion.identity);
 
 
             curUley.GetComponent<ClassUley>().otskokBee = otskokBee;
@@ -167,13 +167,13 @@ public class ClassIconBeeDisaster : ClassBaseIconDisaster
 
     void removeEmptyUley(object sender)
     {
-        GameObject oo = sender as GameObject;
+        GameObject emptyUley = sender as GameObject;
 
-        if (curUley == oo)
+        if (curUley == emptyUley)
         {
             setDeactivate();
             isUleyCreated = false;
-            oo.GetComponent<ClassUley>().isLive = false;
+            emptyUley.GetComponent<ClassUley>().isLive = false;
             curUley = null;
             NotificationCenter.getI.removeCallback(ClassUley.COUNT_BEE_0, new NotificationCenter.callback(removeEmptyUley));
 

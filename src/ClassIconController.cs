@@ -85,7 +85,7 @@ public class ClassIconController : ClassBaseGameObject
 
         // Sizes come from the first icon, so every icon is assumed to share its rect. With no
         // tagged icons, this index throws.
-        GameObject icon = (GameObject)(arrSortedIconDisasters[0] as GameObject);
+        GameObject icon = arrSortedIconDisasters[0] as GameObject;
         rectIcon = icon.GetComponent<RectTransform>().rect;
         yIconPos = worldScreenSize.y - rectIcon.height / 1.2f;
         xStartIconPos = -worldScreenSize.x + rectIcon.width / 0.95f;
@@ -184,9 +184,9 @@ public class ClassIconController : ClassBaseGameObject
 
     public bool getIsExistsWorkedDisaster()
     {
-        foreach (ClassBaseIconDisaster iiconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
+        foreach (ClassBaseIconDisaster iconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
         {
-            if (iiconDisaster.isStarted)
+            if (iconDisaster.isStarted)
             {
                 return true;
             }

@@ -31,7 +31,7 @@ public class ClassIconWaterDisaster : ClassBaseIconDisaster
 	{
 		base.setActivate();
 		Vector3 pos = new Vector3(0, 0, 0);
-		cloneWaterLine = Instantiate(waterLine, pos, Quaternion.identity) as GameObject;
+		cloneWaterLine = Instantiate(waterLine, pos, Quaternion.identity);
 
 		NotificationCenter.getI.addCallback(ClassLevelController.EVENT_MOUSE_UP, startListenerMouseDownToStartDisaster);
 	}
@@ -87,7 +87,7 @@ public class ClassIconWaterDisaster : ClassBaseIconDisaster
 		setStartDisaster();
 		DestroyObject(cloneWaterLine);
 		cloneWaterLine = null;
-		cloneWater = Instantiate(water, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		cloneWater = Instantiate(water, new Vector3(0, 0, 0), Quaternion.identity);
 		isStartWater = true;
 		NotificationCenter.getI.removeCallback(ClassLevelController.EVENT_MOUSE_UP, startListenerMouseDownToStartDisaster);
 		NotificationCenter.getI.removeCallback(ClassLevelController.EVENT_MOUSE_DOWN, mouseDownToStart);

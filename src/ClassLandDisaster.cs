@@ -26,7 +26,7 @@ public class ClassLandDisaster : ClassBaseIconDisaster
     {
         base.setActivate();
         // The knife is created hidden and shown only while the pointer is over a ground piece.
-        cloneNozh = Instantiate(nozh, transform.position, transform.rotation) as GameObject;
+        cloneNozh = Instantiate(nozh, transform.position, transform.rotation);
         hideNozh();
         NotificationCenter.getI.addCallback(ClassGround.MOUSE_DOWN, downGround);
         NotificationCenter.getI.addCallback(ClassGround.MOUSE_ENTER, enterGround);

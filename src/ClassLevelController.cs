@@ -184,7 +184,7 @@ public class ClassLevelController : ClassBaseGameObject
             yield return new WaitForFixedUpdate();
         }
 
-        GameObject go = (GameObject) Instantiate(Resources.Load("sliderRate"));
+        Instantiate(Resources.Load("sliderRate"));
     }
 
 
@@ -469,8 +469,6 @@ public class ClassLevelController : ClassBaseGameObject
             PlayerPrefs.SetInt(ClassIconLevel.ScoreLevel + NumLevel, currentValueScore);
             PlayerPrefs.SetInt(ClassIconLevel.MaxScoreLevel + NumLevel, maxValueScore);
         }
-
-        int value22 = PlayerPrefs.GetInt(ClassLevelController.GamePassed);
 
         int checkOpenLevel = NumLevel + 1;
         // If the next level is still locked, it is queued for opening. Otherwise it becomes

@@ -19,13 +19,13 @@ public class ClassVeter : MonoBehaviour
     /// </summary>
     void OnMouseUp()
     {
-        Vector3 pp11 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-        Debug.Log("ClassVeter OnMouseUp " + pp11);
+        Vector3 worldPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+        Debug.Log("ClassVeter OnMouseUp " + worldPos);
     }
     void OnMouseDown()
     {
-        Vector3 pp11 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-        Debug.Log("ClassVeter OnMouseDown " + pp11);
+        Vector3 worldPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+        Debug.Log("ClassVeter OnMouseDown " + worldPos);
 
     }
 }

@@ -25,8 +25,8 @@ public class ClassWindDisaster : ClassBaseIconDisaster
 		// scale.
 		Vector3 pos = new Vector3(-worldScreenSize.x/2, 0, 0);
 		Vector3 pos2 = new Vector3(worldScreenSize.x/2, 0, 0);
-		clonLeftStrelka = Instantiate(strelkaWind, pos, Quaternion.identity) as GameObject;
-		clonRightStrelka = Instantiate(strelkaWind, pos2, Quaternion.identity) as GameObject;
+		clonLeftStrelka = Instantiate(strelkaWind, pos, Quaternion.identity);
+		clonRightStrelka = Instantiate(strelkaWind, pos2, Quaternion.identity);
 		clonRightStrelka.transform.localScale = new Vector3 (-1, 1, 0);
 		NotificationCenter.getI.addCallback(ClassLevelController.EVENT_MOUSE_UP, startListenerMouseDownToStartDisaster);
 	}
@@ -99,7 +99,7 @@ public class ClassWindDisaster : ClassBaseIconDisaster
                 float posXVetrinka = worldScreenSize.x * ClassIconController.coursVeter;
 				float posYVetrinka = Random.Range(-worldScreenSize.y, worldScreenSize.y);
 				Vector3 vetrinkaSpawnPos = new Vector3(posXVetrinka, posYVetrinka, transform.position.z);
-				GameObject vetrinka =  Instantiate(objVetrinka, vetrinkaSpawnPos, Quaternion.identity) as GameObject;
+				GameObject vetrinka =  Instantiate(objVetrinka, vetrinkaSpawnPos, Quaternion.identity);
 				// The x scale flips with direction so gusts face the way the wind blows, and the
 				// sprite is enlarged 1.5 times.
 				vetrinka.transform.localScale = new Vector3(-ClassIconController.coursVeter*1.5f, vetrinka.transform.localScale.y*1.5f, vetrinka.transform.localScale.z*1.5f);
