@@ -24,7 +24,7 @@ public class ClassBaseAnimation : MonoBehaviour {
    public void gotoAndStop(string nameAnim, int numFrame)
     {
         float lengh = getAnimLengh(nameAnim);
-        float norIndex = 1f / (float)lengh * (float)(numFrame - 1);
+        float norIndex = 1f / lengh * (numFrame - 1);
         anim.Play(nameAnim, 0, norIndex);
         anim.speed = 0;
     }

@@ -38,14 +38,14 @@ public class ClassBaseGameObject : MonoBehaviour
         {
             // Objects without their own sprite look for a child named "New Sprite", then "sprite";
             // render stays null if neither exists and the fades then fail.
-            Transform childTemo = transform.Find("New Sprite");
-            if(childTemo  == null)
+            Transform spriteChild = transform.Find("New Sprite");
+            if(spriteChild  == null)
             {
-                childTemo = transform.Find("sprite");
+                spriteChild = transform.Find("sprite");
             }
-            if (childTemo  != null)
+            if (spriteChild  != null)
             {
-                render = childTemo.GetComponent<SpriteRenderer>();
+                render = spriteChild.GetComponent<SpriteRenderer>();
             }
         }
 
@@ -89,11 +89,9 @@ public class ClassBaseGameObject : MonoBehaviour
 
             // Every GameObject in the scene gets the message; objects without setPauseResumeGame
             // ignore it.
-            object[] array = GameObject.FindObjectsOfType(typeof(GameObject));
-
-            foreach (object o in array)
+            foreach (GameObject o in GameObject.FindObjectsOfType(typeof(GameObject)))
             {
-                ((GameObject)o).SendMessage("setPauseResumeGame", isPause, SendMessageOptions.DontRequireReceiver);
+                o.SendMessage("setPauseResumeGame", isPause, SendMessageOptions.DontRequireReceiver);
             }
         }
     }
@@ -147,10 +145,10 @@ public class ClassBaseGameObject : MonoBehaviour
         // Children that are also base objects fade on their own, with the same settings.
         foreach (Transform child in transform)
         {
-            var retClassBase = child.gameObject.GetComponent<ClassBaseGameObject>();
-            if (retClassBase != null)
+            var childBase = child.gameObject.GetComponent<ClassBaseGameObject>();
+            if (childBase != null)
             {
-                retClassBase.startAlphaTo0(isDestory, step);
+                childBase.startAlphaTo0(isDestory, step);
             }
         }
 
@@ -187,10 +185,10 @@ public class ClassBaseGameObject : MonoBehaviour
     {
         foreach (Transform child in transform)
         {
-            var retClassBase = child.gameObject.GetComponent<ClassBaseGameObject>();
-            if (retClassBase != null)
+            var childBase = child.gameObject.GetComponent<ClassBaseGameObject>();
+            if (childBase != null)
             {
-                retClassBase.startToBlack(toEnd, step);
+                childBase.startToBlack(toEnd, step);
             }
         }
 

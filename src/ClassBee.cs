@@ -102,14 +102,13 @@ public class ClassBee : ClassDestroyObjects
         pauseContrImp++;
 
         float dist = Vector3.Distance(target, body.transform.position);
-        float fA = angry * body.mass * dist;
+        float force = angry * body.mass * dist;
         // Force grows with distance but is clamped to 0.005..0.01 before k_Forse scales it, so far
         // bees do not shoot off.
-        fA = Mathf.Clamp(fA, 0.005f, 0.01f);
-        fA *= k_Forse;
-        Vector3 TurbDirection = (target - base.transform.position).normalized;
-        body.AddForce(TurbDirection * fA, ForceMode2D.Impulse);
-        float speed = body.velocity.magnitude;
+        force = Mathf.Clamp(force, 0.005f, 0.01f);
+        force *= k_Forse;
+        Vector3 direction = (target - base.transform.position).normalized;
+        body.AddForce(direction * force, ForceMode2D.Impulse);
     }
 
     void testBeeInHome()

@@ -16,8 +16,7 @@ public class ClassDestroyObjIfOtherObjInMe : ClassBaseGameObject {
 					isLive = false;
 				}
 
-				Collider2D col;
-				col = objectDestroy.GetComponent<Collider2D>();
+				Collider2D col = objectDestroy.GetComponent<Collider2D>();
 				if (col != null) {
 					Destroy(col);
 				}

@@ -17,8 +17,7 @@ public class ClassDestroyObjIfTagInMe : ClassBaseGameObject {
 					isLive = false;
 				}
 
-				Collider2D col;
-				col = objectDestroy.GetComponent<Collider2D>();
+				Collider2D col = objectDestroy.GetComponent<Collider2D>();
 				if (col != null) {
 					Destroy(col);
 				}

@@ -72,19 +72,19 @@ public class ClassDestroyObjects : ClassDynamicObjects
 
             if (box != null)
             {
-                PhysicsMaterial2D m2 = box.sharedMaterial != null ? Instantiate(box.sharedMaterial) : new PhysicsMaterial2D();
+                PhysicsMaterial2D ownMaterial = box.sharedMaterial != null ? Instantiate(box.sharedMaterial) : new PhysicsMaterial2D();
 
                 if (ownFriction > 0)
                 {
-                    m2.friction = ownFriction;
+                    ownMaterial.friction = ownFriction;
                 }
 
                 if (ownBounciness > 0)
                 {
-                    m2.bounciness = ownBounciness;
+                    ownMaterial.bounciness = ownBounciness;
                 }
 
-                box.sharedMaterial = m2;
+                box.sharedMaterial = ownMaterial;
             }
         }
     }
@@ -235,17 +235,17 @@ public class ClassDestroyObjects : ClassDynamicObjects
     /// </summary>
     virtual public void detectDamage(Collision2D collision, bool isRepeateFromOtherObject = false)
     {
-        GameObject   col                = collision.gameObject;
+        GameObject   other              = collision.gameObject;
         bool         isDestroyNow       = false;
 
         if (isDestroyStart == false)
         {
-            if (destroyFromObject == col)
+            if (destroyFromObject == other)
             {
                 isDestroyNow = true;
             }
 
-            if (destoryFromTagObject == col.tag)
+            if (destoryFromTagObject == other.tag)
             {
                 isDestroyNow = true;
             }
@@ -326,13 +326,13 @@ public class ClassDestroyObjects : ClassDynamicObjects
         {
             Quaternion rot = transform.rotation;
 
-            GameObject  retical             = Instantiate(oskolki, parTrans, rot);
-            retical.transform.localScale    = transform.localScale;
+            GameObject  shards             = Instantiate(oskolki, parTrans, rot);
+            shards.transform.localScale    = transform.localScale;
 
-            ClassOskolkiMasloAll     retClass   = retical.GetComponent<ClassOskolkiMasloAll>();
-            if (retClass != null)
+            ClassOskolkiMasloAll     shardsClass   = shards.GetComponent<ClassOskolkiMasloAll>();
+            if (shardsClass != null)
             {
-                retClass.setData(getImpForOskoloks(), getRotationForOskoloks(), render.material.color, body.velocity);
+                shardsClass.setData(getImpForOskoloks(), getRotationForOskoloks(), render.material.color, body.velocity);
             }
         }
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using DG.Tweening;
 
 /// <summary>
 /// Explosive: any destroying hit or fire starts a countdown from 3, after which it blows up and
@@ -69,9 +70,9 @@ public class ClassDymanit : ClassDestroyObjects
 
         // A new shake is skipped while the camera is still tweening, so chained blasts don't stack
         // shakes.
-        if (!DG.Tweening.DOTween.IsTweening(Camera.main.transform))
+        if (!DOTween.IsTweening(Camera.main.transform))
         { 
-            DG.Tweening.ShortcutExtensions.DOShakePosition(Camera.main.transform, 1.1f, 0.45f, 12, 45, false, true);
+            Camera.main.transform.DOShakePosition(1.1f, 0.45f, 12, 45, false, true);
         }
     }
 

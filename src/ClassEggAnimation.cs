@@ -252,7 +252,7 @@ public class ClassEggAnimation : ClassDestroyObjects {
             }else if(a > 200){
                playAnim(EggAnimMorg);
             }else if(Random.Range(1, 10) > 5){
-               playAnim("eggAnimStat");
+               playAnim(EggAnimStat);
             }else if(isLockAnimDyhanie == false){
                playAnim(EggAnimDyhanie);
             }

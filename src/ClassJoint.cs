@@ -68,14 +68,14 @@ public class ClassJoint : ClassBaseGameObject
             }
             else
             {
-                Rigidbody2D l;
+                Rigidbody2D bodyReverse;
                 // If body2 already has a HingeJoint2D, the bodies are swapped so the new joint
                 // goes on the other body.
                 if (body2.gameObject.GetComponent<HingeJoint2D>() != null)
                 {
-                    l = body2;
+                    bodyReverse = body2;
                     body2 = body1;
-                    body1 = l;
+                    body1 = bodyReverse;
                 }
 
 

@@ -38,11 +38,11 @@ public class ClassOskolkiMasloAll : MonoBehaviour {
             Vector2[] arrPos = getArrPointsToImpuls();
 
             int c = 0;
-            foreach (Transform chidl in transform) {
+            foreach (Transform child in transform) {
                 pos = arrPos[c];
-                chidl.gameObject.GetComponent<SpriteRenderer>().material.color = matColor;
+                child.gameObject.GetComponent<SpriteRenderer>().material.color = matColor;
 
-                var body = chidl.gameObject.GetComponent<Rigidbody2D>();
+                var body = child.gameObject.GetComponent<Rigidbody2D>();
                 body.WakeUp();
                 body.velocity = velocity;
                 var floatRotate = Random.Range(rangeRot.x, rangeRot.y);
@@ -69,12 +69,12 @@ public class ClassOskolkiMasloAll : MonoBehaviour {
     Vector2[] getArrPointsToImpuls() {
         // Directions lie on a circle of radius 5 split into 2*childCount steps; only half the
         // circle is used, starting at a quarter and wrapping back to zero.
-        int CONST_NUM = transform.childCount;
-        Vector2[] arrPos = new Vector2[CONST_NUM];
-        float PI = Mathf.PI * 2; 
+        int count = transform.childCount;
+        Vector2[] arrPos = new Vector2[count];
+        float fullCircle = Mathf.PI * 2; 
         // Example: 4 children gives n = 8, so i runs 2,3 then 0,1, filling exactly 4 slots; an odd
         // count leaves the last slot as zero.
-        int n = CONST_NUM*2; //число углов
+        int n = count*2; //число углов
         int i = 0;
         float xx, yy;
         float deg = 3.2f;
@@ -83,14 +83,14 @@ public class ClassOskolkiMasloAll : MonoBehaviour {
         i = n/4;
         for (; i < n/2; i++) //последовательно вычисляем координаты точек вершин
         {
-            xx = r * Mathf.Cos(PI * i / n + deg);
-            yy = -r * Mathf.Sin(PI * i / n + deg);
+            xx = r * Mathf.Cos(fullCircle * i / n + deg);
+            yy = -r * Mathf.Sin(fullCircle * i / n + deg);
             arrPos[c++] = new Vector2(xx, yy); //запихиваем точки вершин в массив
         }
         for (i = 0; i < n/4; i++) //последовательно вычисляем координаты точек вершин
         {
-            xx = r * Mathf.Cos(PI * i / n + deg);
-            yy = -r * Mathf.Sin(PI * i / n + deg);
+            xx = r * Mathf.Cos(fullCircle * i / n + deg);
+            yy = -r * Mathf.Sin(fullCircle * i / n + deg);
             arrPos[c++] = new Vector2(xx, yy); //запихиваем точки вершин в массив
         }
         return arrPos;

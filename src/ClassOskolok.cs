@@ -6,7 +6,7 @@ using UnityEngine;
 /// A shard that spins, counts down its life in frames, then fades and destroys its parent.
 /// </summary>
 public class ClassOskolok : ClassDynamicObjects {
-    static int U = 0;
+    static int NextImpulseDirection = 0;
     static int GeneralCoursRotate = 1;
     int timeLive = 70;
     float fadeOut = 0.03f;
@@ -25,7 +25,7 @@ public class ClassOskolok : ClassDynamicObjects {
     }
 
     /// <summary>
-    /// Impulse directions cycle left, up, right through the static U across all shards.
+    /// Impulse directions cycle left, up, right through the static NextImpulseDirection across all shards.
     /// </summary>
     public virtual void addImpuls(float maxZnach, float minZnach, float angular) {
         var body = base.GetComponent<Rigidbody2D>();
@@ -35,15 +35,15 @@ public class ClassOskolok : ClassDynamicObjects {
         }
         body.AddTorque(angular);
         Vector3 napr = Vector3.left;
-        if (U == 1) {
+        if (NextImpulseDirection == 1) {
             napr = Vector3.up;
         }
-        if (U == 2) {
+        if (NextImpulseDirection == 2) {
             napr = Vector3.right;
         }
-        U++;
-        if (U > 2) {
-            U = 0;
+        NextImpulseDirection++;
+        if (NextImpulseDirection > 2) {
+            NextImpulseDirection = 0;
         }
         napr = napr * Random.Range(minZnach, maxZnach);
         body.AddForce(napr * body.mass, ForceMode2D.Impulse);

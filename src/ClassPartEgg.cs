@@ -30,8 +30,8 @@ public class ClassPartEgg : ClassBaseAnimation {
     static ArrayList ArrPartEgg = new ArrayList();
 
     static void GotoAndStopNumFrame(int numFrame) {
-        foreach (var current in ArrPartEgg) {
-            ((ClassPartEgg)current).gotoAndStopNumFrame(numFrame);
+        foreach (ClassPartEgg part in ArrPartEgg) {
+            part.gotoAndStopNumFrame(numFrame);
         }
     }
 
@@ -40,11 +40,11 @@ public class ClassPartEgg : ClassBaseAnimation {
     }
     void setNeedFrame() {
 
-        string CashWhatWasSelected1 = PlayerPrefs.GetString(ClassIconSliderWardrobe.NAME_WARDROBE, ClassIconSliderWardrobe.DEFAULT);
+        string selectedWardrobe = PlayerPrefs.GetString(ClassIconSliderWardrobe.NAME_WARDROBE, ClassIconSliderWardrobe.DEFAULT);
         // A costume picked in the menu but not saved yet wins over the saved preference.
         if(ClassCanvasMainMenu.MainMenu != null) {
             if(ClassCanvasMainMenu.MainMenu.NAME_WARDROBE_IN_MENU != "") {
-                CashWhatWasSelected1 = ClassCanvasMainMenu.MainMenu.NAME_WARDROBE_IN_MENU;
+                selectedWardrobe = ClassCanvasMainMenu.MainMenu.NAME_WARDROBE_IN_MENU;
             }
         }
         if(ClassLevelController.LevelController != null) {
@@ -56,34 +56,34 @@ public class ClassPartEgg : ClassBaseAnimation {
         // Each costume takes a block of five frames; for example KING starts at 6, so the part
         // with numID_ForWardRobe 3 shows frame 8.
         int numStartFrameForAnim = 1;
-        if (CashWhatWasSelected1 == ClassIconSliderWardrobe.FASHION) {
+        if (selectedWardrobe == ClassIconSliderWardrobe.FASHION) {
             numStartFrameForAnim = 1;
         }
-        if (CashWhatWasSelected1 == ClassIconSliderWardrobe.KING) {
+        if (selectedWardrobe == ClassIconSliderWardrobe.KING) {
             numStartFrameForAnim = 6;
         }
-        if (CashWhatWasSelected1 == ClassIconSliderWardrobe.NINJAS) {
+        if (selectedWardrobe == ClassIconSliderWardrobe.NINJAS) {
             numStartFrameForAnim = 11;
         }
-        if (CashWhatWasSelected1 == ClassIconSliderWardrobe.PIRATES) {
+        if (selectedWardrobe == ClassIconSliderWardrobe.PIRATES) {
             numStartFrameForAnim = 16;
         }
-        if (CashWhatWasSelected1 == ClassIconSliderWardrobe.VIKINGS) {
+        if (selectedWardrobe == ClassIconSliderWardrobe.VIKINGS) {
             numStartFrameForAnim = 21;
         }
-        if (CashWhatWasSelected1 == ClassIconSliderWardrobe.CHRISMAS) {
+        if (selectedWardrobe == ClassIconSliderWardrobe.CHRISMAS) {
             numStartFrameForAnim = 31;
         }
-        if (CashWhatWasSelected1 == ClassIconSliderWardrobe.WINTER) {
+        if (selectedWardrobe == ClassIconSliderWardrobe.WINTER) {
             numStartFrameForAnim = 36;
         }
-        if (CashWhatWasSelected1 == ClassIconSliderWardrobe.DEFAULT) {
+        if (selectedWardrobe == ClassIconSliderWardrobe.DEFAULT) {
             numStartFrameForAnim = 26;
         }
         // Needs ClassEggAnimation on the direct parent, or this line throws.
-        ClassEggAnimation cfa = transform.parent.transform.gameObject.GetComponent<ClassEggAnimation>();
-        int n1 = numStartFrameForAnim + cfa.numID_ForWardRobe-1;
-        gotoAndStopNumFrame(n1);
+        ClassEggAnimation eggAnimation = transform.parent.GetComponent<ClassEggAnimation>();
+        int frame = numStartFrameForAnim + eggAnimation.numID_ForWardRobe-1;
+        gotoAndStopNumFrame(frame);
 
     }
 

@@ -17,14 +17,14 @@ public class ClassRevolute : ClassBaseGameObject
     {
         if (!isJointExists)
         {
-            Rigidbody2D body2 = other.gameObject.GetComponent<Rigidbody2D>();
+            Rigidbody2D otherBody = other.gameObject.GetComponent<Rigidbody2D>();
             HingeJoint2D joint = this.GetComponent<HingeJoint2D>();
             joint.autoConfigureConnectedAnchor = false;
-            joint.connectedBody = body2;
+            joint.connectedBody = otherBody;
             joint.anchor = new Vector2(0f, 0f);
             Vector2 anchor = other.gameObject.transform.InverseTransformPoint(this.transform.position);
             joint.connectedAnchor = anchor;
-            body2.isKinematic = false;
+            otherBody.isKinematic = false;
             isJointExists = true;
             // After joining, the circle stops being a trigger and becomes a solid collider.
             GetComponent<CircleCollider2D>().isTrigger = false;

@@ -44,9 +44,9 @@ public class ClassStaticObjects : ClassBaseGameObject {
         // Impulse grows with distance from the blast, e.g. mass 2 at 1 unit away with both factors
         // 1 gives 10 along that offset.
         float force =5*body.mass*kForce*koefImpFromBlow;
-        Vector2 fopp=new Vector2((posVector.x - posBlow.x)*force,(posVector.y - posBlow.y)*force);
+        Vector2 impulse=new Vector2((posVector.x - posBlow.x)*force,(posVector.y - posBlow.y)*force);
 		
-		body.AddForce(fopp,ForceMode2D.Impulse);
+		body.AddForce(impulse,ForceMode2D.Impulse);
       }
 	
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class ClassStoneOnBlow : ClassStone
 {
-	private Vector2 vv;
+	private Vector2 blowImpulse;
 
 	/// <summary>
 	/// Impulse points away from the blast and grows with distance, mass and both factors. Example:
@@ -13,9 +13,9 @@ public class ClassStoneOnBlow : ClassStone
 	override public void onBlow (Vector3 posBlow, float kForce = 1f)
 	{
 		if (isAllowImpFromBlow) {
-			Vector2 resPos = (Vector2)gameObject.transform.position;
+			Vector2 resPos = gameObject.transform.position;
 			float k = 5f * body.mass * kForce * koefImpFromBlow;
-			vv = new Vector2 ((resPos.x - posBlow.x) * k, (resPos.y - posBlow.y) * k);
+			blowImpulse = new Vector2 ((resPos.x - posBlow.x) * k, (resPos.y - posBlow.y) * k);
 			StartCoroutine (startBlow ());
 		}
 	}
@@ -28,7 +28,7 @@ public class ClassStoneOnBlow : ClassStone
 		yield return new WaitForFixedUpdate ();
 		yield return new WaitForFixedUpdate ();
 		yield return new WaitForFixedUpdate ();
-		body.AddForce(vv, ForceMode2D.Impulse);
+		body.AddForce(blowImpulse, ForceMode2D.Impulse);
 
 
 

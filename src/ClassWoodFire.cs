@@ -72,8 +72,8 @@ public class ClassWoodFire : ClassDestroyObjects
     }
 
     public static bool GetIsFireingExists() {
-        foreach (ClassWoodFire TT in arrClassWood) {
-            if (TT.isFireing) {
+        foreach (ClassWoodFire wood in arrClassWood) {
+            if (wood.isFireing) {
                 return true;
             }
         }
@@ -211,8 +211,8 @@ public class ClassWoodFire : ClassDestroyObjects
     {   
         // Burns for timeFireingIfBlack minus one physics steps, about 59 by default, before
         // fading.
-        int cc = 0;
-        while (++cc < timeFireingIfBlack && isFireing)
+        int step = 0;
+        while (++step < timeFireingIfBlack && isFireing)
         {
             yield return new WaitForFixedUpdate();
         }
@@ -267,14 +267,14 @@ public class ClassWoodFire : ClassDestroyObjects
         {
             // Checks the root object first and falls back to a bee on the touching collider
             // itself.
-            var cc = other.transform.root.GetComponent<ClassDestroyObjects>();
-            if (cc == null)
+            var touched = other.transform.root.GetComponent<ClassDestroyObjects>();
+            if (touched == null)
             {
-                cc = other.transform.GetComponent<ClassBee>();
+                touched = other.transform.GetComponent<ClassBee>();
             }
-            if (cc != null && !cc.isFireing)
+            if (touched != null && !touched.isFireing)
             {
-                cc.isStayInFireWoodTrigger = true;
+                touched.isStayInFireWoodTrigger = true;
             }
         }
     }
@@ -313,8 +313,8 @@ public class ClassWoodFire : ClassDestroyObjects
     /// </summary>
     IEnumerator waitDestoryFromRock()
     {
-        int cc = 0;
-        while (++cc < 5)
+        int step = 0;
+        while (++step < 5)
         {
             yield return new WaitForFixedUpdate();
         }

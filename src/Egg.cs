@@ -126,22 +126,22 @@ public class Egg : EggEpidem {
     /// </summary>
     public static void TestMouseNeast(bool isWasDown){
         float minDist=float.MaxValue;
-        Egg needObj=null;
+        Egg nearestEgg=null;
         foreach(Egg ob in ArrEggsObjClass){
             if(ob.isMouseEvent){
                 float dist=ob.distMouse;
                 if(dist<minDist){
                     minDist=dist;
-                    needObj=ob;
+                    nearestEgg=ob;
                 }
                 ob.isMouseEvent=false;
             }
         }
-        if(needObj!=null){
+        if(nearestEgg!=null){
             if(isWasDown){
-                needObj.setMouseDownReal();
+                nearestEgg.setMouseDownReal();
             }else{
-                needObj.setMouseUpReal();
+                nearestEgg.setMouseUpReal();
             }
         }
         if(!isWasDown){
@@ -306,9 +306,9 @@ public class Egg : EggEpidem {
       if(pauseBeeTouch>1){
         pauseBeeTouch=0;
         if(collision.gameObject.tag=="bee"){
-            ClassBee cb=collision.gameObject.GetComponent<ClassBee>();
-            if(cb!=null && cb.curAim!=null){
-              bool isNorm =(cb.curAim.gameObject==gameObject);
+            ClassBee bee=collision.gameObject.GetComponent<ClassBee>();
+            if(bee!=null && bee.curAim!=null){
+              bool isNorm =(bee.curAim.gameObject==gameObject);
               if(isСonsiderIfNotBeeAim){
                 isNorm=true;
               }
@@ -365,14 +365,14 @@ public class Egg : EggEpidem {
       }
     }
    public override void createOskoloks(){
-      GameObject es=Object.Instantiate(eggSliz);
-      var mRend =render.bounds;
-      float hm=mRend.extents.y;
+      GameObject splat=Object.Instantiate(eggSliz);
+      var bounds =render.bounds;
+      float halfHeight=bounds.extents.y;
       // Places the splat slightly below the egg centre, by two thirds of the egg's half-height.
-      var y=transform.position.y-hm/1.5f;
+      var y=transform.position.y-halfHeight/1.5f;
       ClassLevelController.LevelController.resetTimeWaitLose();
-      es.transform.position=new Vector3(transform.position.x,y,0);
-      es.transform.localScale=new Vector3(1.2f,1.2f,0);
+      splat.transform.position=new Vector3(transform.position.x,y,0);
+      splat.transform.localScale=new Vector3(1.2f,1.2f,0);
       playSound(tresk,0.1f);
       isDied=true;
       base.createOskoloks();

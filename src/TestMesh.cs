@@ -85,14 +85,14 @@ public class TestMesh : MonoBehaviour
         GetComponent<MeshRenderer>().sortingLayerName = "rock";
 
         eC = GetComponent<EdgeCollider2D>();
-        ject();
+        buildMesh();
         drawLine(verticesLines);
 
         StartCoroutine(setIsStart());
 
 
         // In play mode the edge points become a solid PolygonCollider2D and the edge collider is
-        // removed. Update returns early in play mode, so ject does not read it again.
+        // removed. Update returns early in play mode, so buildMesh does not read it again.
         if (Application.isPlaying)
         {
             this.gameObject.AddComponent<PolygonCollider2D>().points = eC.points;
@@ -123,14 +123,14 @@ public class TestMesh : MonoBehaviour
             return;
         }
 
-        ject();
+        buildMesh();
 
 
     }
 
     Vector3[] verticesLines;
 
-    void ject()
+    void buildMesh()
     {
         vertices2D = eC.points;
         Vector3[] vertices = new Vector3[vertices2D.Length];
@@ -183,7 +183,7 @@ public class TestMesh : MonoBehaviour
         lr.SetPositions(arrPoints);
         lr.SetWidth(width_Line, width_Line);
     }
-    bool GreaterEqual(Vector2 a, Vector2 b)
+    bool AreEqual(Vector2 a, Vector2 b)
     {
         return a.x == b.x && a.y == b.y;
     }
