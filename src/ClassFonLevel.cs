@@ -65,14 +65,12 @@ public class ClassFonLevel : MonoBehaviour
 		{
 			return;
 		}
-		int num = ++timerBeforSounds;
-		if (num > pauseBeforSounds)
+		if (++timerBeforSounds > pauseBeforSounds)
 		{
 			timerBeforSounds = 0;
 			pauseBeforSounds = Random.Range(2000, 3500);
 			// The int overload of Random.Range excludes the upper bound, so any clip may be picked.
-			int num2 = Random.Range(0, arrSoundAnimal.Length);
-			Sound.Play(audioSoursFonSounds, arrSoundAnimal[num2], 0.3f, false, true, true);
+			Sound.Play(audioSoursFonSounds, arrSoundAnimal[Random.Range(0, arrSoundAnimal.Length)], 0.3f, false, true, true);
 		}
 	}
 

@@ -43,9 +43,9 @@ public class ClassGDPR : ClassBaseMenuSlider
 	public static string GetValueGDPR()
 	{
 		// Before any choice is saved, this returns "0", the same value clickYes stores.
-		string @string = PlayerPrefs.GetString(KEY_GDPR, "0");
-		Debug.Log("ClassGDPR GetValueGDPR=" + @string);
-		return @string;
+		string value = PlayerPrefs.GetString(KEY_GDPR, "0");
+		Debug.Log("ClassGDPR GetValueGDPR=" + value);
+		return value;
 	}
 
 	public static void SetValueGDRP(string value)

@@ -14,8 +14,8 @@ public class ClassMovePanelButtonMenu : ClassBasePartStory
 	/// </summary>
 	public override Vector3 getPointOutOfScreen()
 	{
-		float num = base.GetComponent<RectTransform>().rect.size.y / 100f;
-		float y = -base.worldScreenSize.y - num * 2f;
+		float height = base.GetComponent<RectTransform>().rect.size.y / 100f;
+		float y = -base.worldScreenSize.y - height * 2f;
 		return new Vector3(base.transform.position.x, y, base.transform.position.z);
 	}
 }

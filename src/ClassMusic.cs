@@ -31,7 +31,7 @@ public class ClassMusic : MonoBehaviour
 		{
 			return;
 		}
-		MonoBehaviour.print("ClassMusic PlayMusic");
+		print("ClassMusic PlayMusic");
 		// Re-requesting the current clip resumes it without restarting, and keeps its old volume
 		// and loop settings.
 		if (clip == ClassMusic.Instance.audioSours.clip)

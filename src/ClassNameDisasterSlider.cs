@@ -16,7 +16,7 @@ public class ClassNameDisasterSlider : MonoBehaviour
 			{
 				// The prefab's own Awake has already set the instance; calling it again re-resets
 				// texts and captured start positions.
-				ClassNameDisasterSlider.m_instance = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("nameDisaterInGame")).transform.Find("Canvas").transform.Find("panel").GetComponent<ClassNameDisasterSlider>();
+				ClassNameDisasterSlider.m_instance = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("nameDisaterInGame")).transform.Find("Canvas").Find("panel").GetComponent<ClassNameDisasterSlider>();
 				ClassNameDisasterSlider.m_instance.Awake();
 			}
 			return ClassNameDisasterSlider.m_instance;
@@ -47,17 +47,17 @@ public class ClassNameDisasterSlider : MonoBehaviour
 		this.textFon.text = ClassLocalizeText.GetText(nameDisaster);
 		// Left edge of the centered text in world units, at 100 pixels per unit; e.g. a
 		// 300-pixel-wide text gives -1.5.
-		float num = 0f - this.textDisaster.preferredWidth / 2f / 100f;
+		float textLeftX = -this.textDisaster.preferredWidth / 2f / 100f;
 		float rightXIcons = ClassIconController.RightXIcons;
-		if (num < rightXIcons)
+		if (textLeftX < rightXIcons)
 		{
 			// Both texts move by the same amount so the shadow copy stays aligned.
-			float num2 = rightXIcons - num;
+			float shift = rightXIcons - textLeftX;
 			Vector3 position = this.startPosText1;
-			position.x += num2;
+			position.x += shift;
 			this.textDisaster.GetComponent<Transform>().position = position;
 			Vector3 position2 = this.startPosText2;
-			position2.x += num2;
+			position2.x += shift;
 			this.textFon.GetComponent<Transform>().position = position2;
 		}
 	}

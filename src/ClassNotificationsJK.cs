@@ -1,4 +1,4 @@
-using System.Runtime.CompilerServices;
+using System.Collections;
 using UnityEngine;
 
 public class ClassNotificationsJK : MonoBehaviour
@@ -7,11 +7,10 @@ public class ClassNotificationsJK : MonoBehaviour
 	{
 	}
 
-	private System.Collections.IEnumerator waitStartNotify()
+	private IEnumerator waitStartNotify()
 	{
 		yield return new WaitForFixedUpdate();
 		Debug.Log("ClassNotificationsJK SetShceduledNotify 2");
-		yield break;
 	}
 
 	/// <summary>
@@ -24,15 +23,7 @@ public class ClassNotificationsJK : MonoBehaviour
 		AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.TalbeVel.CoverOrange.gp.jkextension.JKExtension");
 		if (androidJavaClass != null)
 		{
-			androidJavaClass.CallStatic("SetNotification", new object[]
-			{
-				pTitle,
-				pText,
-				(long)pSeconds,
-				id,
-				idChannelNotify,
-				isDWS
-			});
+			androidJavaClass.CallStatic("SetNotification", pTitle, pText, (long)pSeconds, id, idChannelNotify, isDWS);
 			androidJavaClass.Dispose();
 		}
 	}
@@ -45,10 +36,7 @@ public class ClassNotificationsJK : MonoBehaviour
 		AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.TalbeVel.CoverOrange.gp.jkextension.JKExtension");
 		if (androidJavaClass != null)
 		{
-			androidJavaClass.CallStatic("ClearNotifys", new object[]
-			{
-				idChannelNotify
-			});
+			androidJavaClass.CallStatic("ClearNotifys", idChannelNotify);
 			androidJavaClass.Dispose();
 		}
 	}

@@ -21,7 +21,7 @@ public class ClassNumLevel : MonoBehaviour
 	/// <summary>
 	/// Waits 149 fixed steps before sliding the banner away, unless a hazard is picked first.
 	/// </summary>
-	private System.Collections.IEnumerator waitBeforHideNumLevel()
+	private IEnumerator waitBeforHideNumLevel()
 	{
 		int t = 0;
 		while (++t < 150)
@@ -29,7 +29,6 @@ public class ClassNumLevel : MonoBehaviour
 			yield return new WaitForFixedUpdate();
 		}
 		this.startAlpha0(null);
-		yield break;
 	}
 
 	public void startAlpha0(Object sender = null)

@@ -8,8 +8,8 @@ public class ClassPartStory2 : ClassBasePartStory
 	/// </summary>
 	public override Vector3 getPointOutOfScreen()
 	{
-		float num = base.GetComponent<RectTransform>().rect.size.y / 100f;
-		float y = base.worldScreenSize.y + num * 1.2f;
+		float height = base.GetComponent<RectTransform>().rect.size.y / 100f;
+		float y = base.worldScreenSize.y + height * 1.2f;
 		return new Vector3(base.transform.position.x, y, base.transform.position.z);
 	}
 }

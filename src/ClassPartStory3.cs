@@ -13,7 +13,7 @@ public class ClassPartStory3 : ClassBasePartStory
 	/// </summary>
 	public override Vector3 getPointOutOfScreen()
 	{
-		float num = base.GetComponent<RectTransform>().rect.size.x / 100f;
-		return new Vector3(base.worldScreenSize.x + num * 1.2f, base.transform.position.y, base.transform.position.z);
+		float width = base.GetComponent<RectTransform>().rect.size.x / 100f;
+		return new Vector3(base.worldScreenSize.x + width * 1.2f, base.transform.position.y, base.transform.position.z);
 	}
 }

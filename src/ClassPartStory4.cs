@@ -48,7 +48,7 @@ public class ClassPartStory4 : ClassBasePartStory
 
 	public override void createFinish()
 	{
-		MonoBehaviour.print("ClassPartStory4 createFinish");
+		print("ClassPartStory4 createFinish");
 		base.createFinish();
 		if (this.alphaCoroutine != null)
 		{
@@ -61,7 +61,7 @@ public class ClassPartStory4 : ClassBasePartStory
 	/// <summary>
 	/// Steps 0.007 roughly every 0.01 s, about 143 steps, so the fade takes at least about 1.4 s.
 	/// </summary>
-	private System.Collections.IEnumerator setAlphaFrom0To1()
+	private IEnumerator setAlphaFrom0To1()
 	{
 		float i = 0f;
 		while (i <= 1f)
@@ -70,7 +70,6 @@ public class ClassPartStory4 : ClassBasePartStory
 			yield return new WaitForSeconds(0.01f);
 			i += 0.007f;
 		}
-		yield break;
 	}
 
 	private CanvasRenderer cr;

@@ -42,17 +42,7 @@ public class ClassPartStoryButton : ClassBasePartStory
 	public override void stopedInHome()
 	{
 		base.stopedInHome();
-		iTween.PunchPosition(base.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			1,
-			"time",
-			1.5f,
-			"oncomplete",
-			"stopedInHome",
-			"delay",
-			4
-		}));
+		iTween.PunchPosition(base.gameObject, iTween.Hash("y", 1, "time", 1.5f, "oncomplete", "stopedInHome", "delay", 4));
 	}
 
 	private float selfHeight;

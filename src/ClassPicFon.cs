@@ -12,20 +12,12 @@ public class ClassPicFon : MonoBehaviour
 		// Fon must be set before createFonColor; the coroutine only runs after a fixed step.
 		this.fon = this.GetComponent<CanvasRenderer>().GetComponent<Image>();
 		this.createFonColor(1f, 1f, 1f);
-		float num = (float)Screen.width;
-		float num2 = (float)Screen.height;
-		float num3 = num / num2;
-		MonoBehaviour.print(string.Concat(new object[]
-		{
-			"ClassPicFon width=",
-			num,
-			"   height=",
-			num2,
-			"   ",
-			num3
-		}));
+		float width = Screen.width;
+		float height = Screen.height;
+		float ratio = width / height;
+		print("ClassPicFon width=" + width + "   height=" + height + "   " + ratio);
 		// On screens wider than 2:1 the backdrop is enlarged by 9% to cover the sides.
-		if (num3 > 2f)
+		if (ratio > 2f)
 		{
 			base.transform.localScale *= 1.09f;
 		}
@@ -41,7 +33,7 @@ public class ClassPicFon : MonoBehaviour
 
 	public void startFlash()
 	{
-		this.n = 0;
+		this.flashStep = 0;
 		base.Invoke("actionFlash", 0.01f);
 	}
 
@@ -52,14 +44,11 @@ public class ClassPicFon : MonoBehaviour
 	private void actionFlash()
 	{
 		float g = 1f;
-		ClassPicFon classPicFon = this;
-		int num = classPicFon.n + 1;
-		classPicFon.n = num;
-		if (num % 2 == 0)
+		if (++this.flashStep % 2 == 0)
 		{
 			g = 1.6f;
 		}
-		if (this.n < 20)
+		if (this.flashStep < 20)
 		{
 			this.createFonColor(g, g, g);
 			base.Invoke("actionFlash", Random.Range(0.02f, 0.06f));
@@ -70,53 +59,52 @@ public class ClassPicFon : MonoBehaviour
 		}
 	}
 
-	private System.Collections.IEnumerator changeFon()
+	private IEnumerator changeFon()
 	{
 		yield return new WaitForFixedUpdate();
 		// Level ranges map to backdrop images 1 to 4; the overlay obl is kept only for images
 		// shown as 1.
-		int im = 1;
+		int numImage = 1;
 		if (ClassLevelController.NumLevel < 29)
 		{
-			im = 1;
+			numImage = 1;
 		}
 		else if (ClassLevelController.NumLevel < 50)
 		{
-			im = 2;
+			numImage = 2;
 			this.obl.SetActive(false);
 		}
 		else if (ClassLevelController.NumLevel < 94)
 		{
-			im = 3;
+			numImage = 3;
 			this.obl.SetActive(false);
 		}
 		else if (ClassLevelController.NumLevel < 119)
 		{
-			im = 4;
+			numImage = 4;
 			this.obl.SetActive(false);
 		}
 		else if (ClassLevelController.NumLevel < 137)
 		{
-			im = 1;
+			numImage = 1;
 		}
 		else if (ClassLevelController.NumLevel < 153)
 		{
-			im = 2;
+			numImage = 2;
 			this.obl.SetActive(false);
 		}
 		else
 		{
-			im = 3;
+			numImage = 3;
 			this.obl.SetActive(false);
 		}
-		string str = "";
+		string suffix = "";
 		// Low devices load the image variant with the _low suffix.
 		if (ClassGameManager.Instance.isLowDevice)
 		{
-			str = "_low";
+			suffix = "_low";
 		}
-		this.GetComponent<CanvasRenderer>().GetComponent<Image>().sprite = (Resources.Load<Sprite>("FonsLevel/levelFon" + im.ToString() + str) as Sprite);
-		yield break;
+		this.GetComponent<CanvasRenderer>().GetComponent<Image>().sprite = Resources.Load<Sprite>("FonsLevel/levelFon" + numImage.ToString() + suffix);
 	}
 
 	private void createFonColor(float r = 1f, float g = 1f, float b = 1f)
@@ -141,5 +129,5 @@ public class ClassPicFon : MonoBehaviour
 
 	private Image fon;
 
-	private int n;
+	private int flashStep;
 }

@@ -44,8 +44,7 @@ public class ClassScores : MonoBehaviour {
         strScores = Scores.ToString();
         // Pads to four digits, for example 42 becomes "0042".
         while (strScores.Length < 4){
-            string str = "0";
-            strScores = str + strScores;
+            strScores = "0" + strScores;
         }
         textScores.text = strScores;
     }

@@ -70,22 +70,12 @@ public class ClassShowAdsButton : ClassButtonAds
 		{
 			return;
 		}
-		float num = this.yMoveUp;
+		float moveUp = this.yMoveUp;
 		if (!ClassAdMobeReward.IsAdsReadyToShow)
 		{
-			num = 0f;
+			moveUp = 0f;
 		}
-		iTween.PunchPosition(base.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			num,
-			"time",
-			1.5f,
-			"oncomplete",
-			"butAnimation",
-			"delay",
-			3
-		}));
+		iTween.PunchPosition(base.gameObject, iTween.Hash("y", moveUp, "time", 1.5f, "oncomplete", "butAnimation", "delay", 3));
 	}
 
 	public float yMoveUp = 0.4f;

@@ -5,10 +5,10 @@ public class ClassShowNumLevel : MonoBehaviour
 {
 	private void Start()
 	{
-		string text = ClassLevelController.NumLevel.ToString();
+		string numLevel = ClassLevelController.NumLevel.ToString();
 		// Both the main text and its dark copy show the same label.
-		this.textLevel.text = "L-" + text;
-		this.textLevelBlack.text = "L-" + text;
+		this.textLevel.text = "L-" + numLevel;
+		this.textLevelBlack.text = "L-" + numLevel;
 	}
 
 	private void Update()

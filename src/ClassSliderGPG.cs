@@ -8,32 +8,32 @@ public class ClassSliderGPG : ClassBaseMenuSlider
 	{
 		base.Start();
 		// Hides objects meant to be hidden on Android.
-		MonoBehaviour.print("UNITY_ANDROID");
-		foreach (GameObject gameObject in this.arrObjHideIfAndroid)
+		print("UNITY_ANDROID");
+		foreach (GameObject obj in this.arrObjHideIfAndroid)
 		{
-			gameObject.SetActive(false);
+			obj.SetActive(false);
 		}
 	}
 
 	public void onClickAchievements()
 	{
-		MonoBehaviour.print("onClickAchievements 1");
+		print("onClickAchievements 1");
 		// Both screens are skipped without signing in, with no prompt.
 		if (Social.localUser.authenticated)
 		{
-			MonoBehaviour.print("onClickAchievements 2");
+			print("onClickAchievements 2");
 			Social.ShowAchievementsUI();
 		}
 	}
 
 	public void onClickLeaderboard()
 	{
-		MonoBehaviour.print("onClickLeaderboard 1");
+		print("onClickLeaderboard 1");
 		if (!Social.localUser.authenticated)
 		{
 			return;
 		}
-		MonoBehaviour.print("onClickLeaderboard 2");
+		print("onClickLeaderboard 2");
 		((PlayGamesPlatform)Social.Active).SetDefaultLeaderboardForUI("LEADERBOARD_ID");
 		Social.ShowLeaderboardUI();
 	}

@@ -82,7 +82,7 @@ public class ClassSliderYesNo : ClassBaseMenuSlider
 	public override void stopedInHome()
 	{
 		base.stopedInHome();
-		MonoBehaviour.print("ClassSliderYesNo stopedInHome");
+		print("ClassSliderYesNo stopedInHome");
 	}
 
 	public Text textFon;

@@ -29,11 +29,10 @@ public class ClassSliderYesNoMain : MonoBehaviour
 		base.StartCoroutine("waitClose", timeWaitToClose);
 	}
 
-	private System.Collections.IEnumerator waitClose(int timeWaitToClose)
+	private IEnumerator waitClose(int timeWaitToClose)
 	{
-		yield return new WaitForSecondsRealtime((float)timeWaitToClose);
+		yield return new WaitForSecondsRealtime(timeWaitToClose);
 		ClassSliderYesNoMain.Close();
-		yield break;
 	}
 
 	public static void Close()
@@ -56,7 +55,7 @@ public class ClassSliderYesNoMain : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		MonoBehaviour.print("ClassSliderYesNoMain OnDestroy");
+		print("ClassSliderYesNoMain OnDestroy");
 		// Clearing lets the next Show create a new dialog.
 		ClassSliderYesNoMain.SliderYesNoMain = null;
 	}

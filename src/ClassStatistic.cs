@@ -97,16 +97,15 @@ public class ClassStatistic : MonoBehaviour
 	/// Sends the event named by the first argument, with a single parameter: the source screen as
 	/// key and the platform as value. Any player other than iPhone reports as ANDROID.
 	/// </summary>
-	private static void SendStatistic (string first, string second)
+	private static void SendStatistic (string nameEvent, string screen)
 	{
-		string pl = ANDROID;
+		string platform = ANDROID;
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
-			pl = IOS;
+			platform = IOS;
 		}
-		string idEvents = first;
 		Dictionary<string, object> dict = new Dictionary<string, object> ();		
-		dict.Add (second, pl);
+		dict.Add (screen, platform);
 
-		Analytics.CustomEvent (idEvents, dict);
+		Analytics.CustomEvent (nameEvent, dict);
 	}
 }

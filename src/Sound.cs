@@ -69,9 +69,9 @@ public class Sound : MonoBehaviour {
 			return;
 		}
 
-		foreach (AudioSource v1  in arrSounds) {
-			if (v1 != null) {
-				v1.Play ();
+		foreach (AudioSource source  in arrSounds) {
+			if (source != null) {
+				source.Play ();
 			}
 		}
     }
@@ -84,9 +84,9 @@ public class Sound : MonoBehaviour {
 			return;
 		}
 
-		foreach( AudioSource v in arrSounds) {
-			if( v != null) {
-				v.Stop ();
+		foreach( AudioSource source in arrSounds) {
+			if( source != null) {
+				source.Stop ();
 			}
 		}
     }

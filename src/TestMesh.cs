@@ -102,7 +102,7 @@ public class TestMesh : MonoBehaviour
         
 
     }
-    System.Collections.IEnumerator setIsStart()
+    IEnumerator setIsStart()
     {
         yield return new WaitForSeconds(0.03f);
         isStart = true;
