@@ -21,7 +21,7 @@ public class AutoFade : MonoBehaviour
     public static int NumLastLevel = 1;
     public static bool IsFading = false;
 
-    private int nn;
+    private int countBackDown;
 
     private static bool IsZaderzhkaWas = false;
 
@@ -58,24 +58,24 @@ public class AutoFade : MonoBehaviour
 
     void Update()
     {
-        // Only the first frame Escape reads as down reports a back press; nn is set to 100 so a
+        // Only the first frame Escape reads as down reports a back press; countBackDown is set to 100 so a
         // held key stays false until released.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            nn++;
-            if (nn < 2)
+            countBackDown++;
+            if (countBackDown < 2)
             {
                 ClassGameManager.IsBackBtnDownWas = true;
             }
             else
             {
                 ClassGameManager.IsBackBtnDownWas = false;
-                nn = 100;
+                countBackDown = 100;
             }
         }
         else
         {
-            nn = 0;
+            countBackDown = 0;
             ClassGameManager.IsBackBtnDownWas = false;
         }
 
@@ -94,11 +94,11 @@ public class AutoFade : MonoBehaviour
             if (countSliders > 0)
             {
                 //остановились в центре или нет(идем уже на выход)
-                ClassBaseMenuSlider obj = ClassBaseMenuSlider.ArrBaseMenuSliders[countSliders - 1];
+                ClassBaseMenuSlider topSlider = ClassBaseMenuSlider.ArrBaseMenuSliders[countSliders - 1];
 
-                if (obj.isStopedInCenterWas && !obj.isStartClose)
+                if (topSlider.isStopedInCenterWas && !topSlider.isStartClose)
                 {
-                    obj.clickClose();
+                    topSlider.clickClose();
                 }
             }
 

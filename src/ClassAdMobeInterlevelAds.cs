@@ -159,12 +159,12 @@ public class ClassAdMobeInterlevelAds : MonoBehaviour
                 if (numLevel >= 10) needCountInterlevRealy = 2;
 
                 //----сколько прошло c последнего показа-----
-                float DiffTimer = Time.unscaledTime - lastTimeAdsShowed;
-                showTextConsol("Прошло " + DiffTimer + " сек. c последнего показа");
+                float diffTimer = Time.unscaledTime - lastTimeAdsShowed;
+                showTextConsol("Прошло " + diffTimer + " сек. c последнего показа");
 
-                if (DiffTimer >= timer5min || сounterInterLevelHappen >= needCountInterlevRealy)
+                if (diffTimer >= timer5min || сounterInterLevelHappen >= needCountInterlevRealy)
                 {
-                    if (DiffTimer >= timer5min)
+                    if (diffTimer >= timer5min)
                     {
                         showTextConsol("Прошло более 5 мин c последнего показа!");
                     }

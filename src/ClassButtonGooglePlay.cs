@@ -92,8 +92,7 @@ public class ClassButtonGooglePlay : ClassBaseButton {
     private void successAutorisation() {
         butOwn.interactable = true;
         if (!isAutomaticConnect) {
-            GameObject canvasWin;
-            canvasWin = (GameObject)Instantiate(Resources.Load("sliderGPG"));
+            Instantiate(Resources.Load("sliderGPG"));
 
         }
 

@@ -97,13 +97,13 @@ public class ClassCanvasMainMenu : MonoBehaviour {
    public void onClickSettings () {
       Sound.Play(audioSoursClick, soundButClick, 1, false, false, true);
 
-      GameObject myPrefabInstance1 = (GameObject)Instantiate (Resources.Load ("sliderSettings"));
+      Instantiate (Resources.Load ("sliderSettings"));
    }
 
    public void onClickSocial () {
       Sound.Play(audioSoursClick, soundButClick, 1, false, false, true);
 
-      GameObject myPrefabInstance1 = (GameObject)Instantiate (Resources.Load ("sliderSocial"));
+      Instantiate (Resources.Load ("sliderSocial"));
    }
 
    public void onClickAchievements () {

@@ -15,7 +15,7 @@ public class ClassControllerIconLevelSelector : MonoBehaviour {
             float ypos = ctrl.transform.position.y;
 
             // Assumes the camera is centred at y = 0, so the visible band is symmetric.
-            if (ctrl.transform.position.y > worldScreenSize.y || ypos < -worldScreenSize.y) {
+            if (ypos > worldScreenSize.y || ypos < -worldScreenSize.y) {
                 ctrl.gameObject.SetActive(false);
             } else {
                 ctrl.gameObject.SetActive(true);

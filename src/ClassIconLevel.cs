@@ -185,8 +185,6 @@ public class ClassIconLevel : ClassBaseGameObject{
 			// closed but keeps its numbers, and it stays clickable through isOpenTemp, because
 			// close() clears isOpen.
 			testSkipLevel();//Проверка на скип левела не пройден
-			//Загружаем данные рекордов
-			int sl = PlayerPrefs.GetInt (ScoreLevel + numLevel);//Узнали количество очков за пройденый уровень
 		} else {
 			close ();//если закрыто-закрываем картинки
 			// A closed level whose number matches the pending key plays the fanfare, then opens

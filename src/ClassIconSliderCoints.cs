@@ -50,8 +50,8 @@ public class ClassIconSliderCoints : ClassIconButSliderShop {
 	/// Открыть все иконки
 	/// </summary>
 	public static void OpenAllIcons(){
-		foreach ( ClassIconSliderCoints iconWardrobe in ArrIcons){
-			iconWardrobe.openIcon();
+		foreach ( ClassIconSliderCoints iconCoints in ArrIcons){
+			iconCoints.openIcon();
 		}
 	}
 

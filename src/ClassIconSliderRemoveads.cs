@@ -69,8 +69,8 @@ public class ClassIconSliderRemoveads : ClassIconButSliderShop {
 	/// Проверка на интернет-соединение у всех иконок
 	/// </summary>
 	public static void TestConnectedAll(){
-		foreach ( ClassIconSliderRemoveads iconWardrobe in ArrIcons){
-			iconWardrobe.testConnected();
+		foreach ( ClassIconSliderRemoveads iconRemoveads in ArrIcons){
+			iconRemoveads.testConnected();
 		}
 	}
 
@@ -184,8 +184,8 @@ public class ClassIconSliderRemoveads : ClassIconButSliderShop {
 	}
 
 	public static void OpenAllIcons(){
-		foreach ( ClassIconSliderRemoveads iconWardrobe in ArrIcons){
-			iconWardrobe.openIcon();
+		foreach ( ClassIconSliderRemoveads iconRemoveads in ArrIcons){
+			iconRemoveads.openIcon();
 		}
 	}
 

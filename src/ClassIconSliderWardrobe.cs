@@ -34,7 +34,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
 	/// </summary>
 	private string nameWardrobe;
 	private GameObject galka;
-	private GameObject imabeBuy;
+	private GameObject imageBuy;
 	private GameObject imagePrice;
 	private GameObject imagePic;
 
@@ -79,7 +79,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
 
 		//Прячем кубы
 		galka = transform.Find("picGalIconWardrobe").gameObject;
-		imabeBuy = transform.Find("imageBuy").gameObject;
+		imageBuy = transform.Find("imageBuy").gameObject;
 		imagePrice = transform.Find("imagePrice").gameObject;
 		imagePic = transform.Find("Image").gameObject;
 
@@ -101,7 +101,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
 	/// И отметить чтобы следобщий раз когда будем заходить кнопки небыло
 	/// </summary>
 	void hideBuyButton(){
-		imabeBuy.SetActive (false);
+		imageBuy.SetActive (false);
 		imagePrice.SetActive (false);
 		isSales = true;
 		// The picture moves down 0.3 only once, and only for paid costumes.
@@ -212,8 +212,8 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
 	/// Отсутсвие активных галок в иконка слайдера
 	/// </summary>
 	void CancelActiveGalka(){
-		foreach(ClassIconSliderWardrobe varibleIcon in ArrIconSliderWardrobe){
-			varibleIcon.galka.SetActive (false);
+		foreach(ClassIconSliderWardrobe icon in ArrIconSliderWardrobe){
+			icon.galka.SetActive (false);
 		}
 	}
 	

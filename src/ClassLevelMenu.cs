@@ -107,7 +107,7 @@ public class ClassLevelMenu : MonoBehaviour
 
     void ShowSliderPause()
     {
-        GameObject go = (GameObject) Instantiate(Resources.Load("sliderPause"));
+        Instantiate(Resources.Load("sliderPause"));
     }
 
     void sliderPauseDestroyed(object e)
@@ -122,7 +122,7 @@ public class ClassLevelMenu : MonoBehaviour
     IEnumerator waitShowSliderCompleteLevel()
     {
         yield return new WaitForFixedUpdate();
-        GameObject go = (GameObject) Instantiate(Resources.Load("sliderCompleteLevel"));
+        Instantiate(Resources.Load("sliderCompleteLevel"));
     }
 
     public void onClickAds()

@@ -32,8 +32,8 @@ public class ClassLocalizeText : MonoBehaviour {
 		if (Application.systemLanguage==SystemLanguage.Portuguese && isChangeFont) {
 			// Resources.Load looks the asset up by this name under a Resources folder and returns
 			// null when it is not found, in which case the label is left with no font assigned.
-			Font NewFont=Resources.Load<Font>(nameFontChange);
-			textField.font=NewFont;
+			Font newFont=Resources.Load<Font>(nameFontChange);
+			textField.font=newFont;
 			textField.fontSize=sizeFontChanged;
 			// The best-fit maximum is set to the same value so that a label using best fit cannot
 			// grow past the chosen size. For example, with sizeFontChanged at 40, both fontSize

@@ -45,15 +45,15 @@ public class ClassNameMenu : ClassBasePartStory
     {
         Sound.Play(this.audioSours, this.soundMeteorBoom, 0.5f);
         // The saved flag is flipped on every call, but both branches play the same music.
-        if (UnityEngine.PlayerPrefs.GetInt("MNumMusMenu") == 0)
+        if (PlayerPrefs.GetInt("MNumMusMenu") == 0)
         {
             PlayMusic();
-            UnityEngine.PlayerPrefs.SetInt("MNumMusMenu", 1);
+            PlayerPrefs.SetInt("MNumMusMenu", 1);
         }
         else
         {
             PlayMusic();
-            UnityEngine.PlayerPrefs.SetInt("MNumMusMenu", 0);
+            PlayerPrefs.SetInt("MNumMusMenu", 0);
         }
     }
 

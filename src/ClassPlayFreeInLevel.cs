@@ -16,14 +16,14 @@ public class ClassPlayFreeInLevel : ClassBaseAnimation
 	public void startAnimFree(bool isAutoShow = false)
 	{
 		this.isStartClose = false;
-		foreach (GameObject gameObject in this.arrGameObj)
+		foreach (GameObject obj in this.arrGameObj)
 		{
-			gameObject.SetActive(false);
+			obj.SetActive(false);
 		}
 		foreach (ClassBaseIconDisaster classBaseIconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
 		{
 			classBaseIconDisaster.tempPos = classBaseIconDisaster.transform.position;
-			classBaseIconDisaster.transform.position = new Vector2((float)Screen.width, (float)Screen.height);
+			classBaseIconDisaster.transform.position = new Vector2(Screen.width, Screen.height);
 		}
 		this.anim.Play("animFreeInLevel");
 		this.playAnimate();
@@ -57,9 +57,9 @@ public class ClassPlayFreeInLevel : ClassBaseAnimation
 		this.stopAnimate();
 		Time.timeScale = 1f;
 		this.isStartClose = false;
-		foreach (GameObject gameObject in this.arrGameObj)
+		foreach (GameObject obj in this.arrGameObj)
 		{
-			gameObject.SetActive(true);
+			obj.SetActive(true);
 		}
 		foreach (ClassBaseIconDisaster classBaseIconDisaster in ClassBaseIconDisaster.ArrIconDisasterObjClass)
 		{

@@ -92,6 +92,6 @@ public class ClassSelectorCanvasMenu : MonoBehaviour {
     }
 
     public void onClickClearProgress() {
-        GameObject tt = (GameObject)Instantiate(Resources.Load("sliderClearProgress"));
+        Instantiate(Resources.Load("sliderClearProgress"));
     }
 }

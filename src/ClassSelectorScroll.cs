@@ -118,9 +118,9 @@ public class ClassSelectorScroll : ClassBaseGameObject, IPointerDownHandler {
         }
         if (isDrag){
             Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            float num = mousePos.y - lastMousePos.y;
-            float numAbso = Mathf.Abs(mousePos.y - startMousePos.y);
-            float newPos = transform.position.y + num;
+            float deltaY = mousePos.y - lastMousePos.y;
+            float distanceFromPress = Mathf.Abs(mousePos.y - startMousePos.y);
+            float newPos = transform.position.y + deltaY;
             if (newPos > startPos.y) {
                 newPos = startPos.y;
             }
@@ -128,7 +128,7 @@ public class ClassSelectorScroll : ClassBaseGameObject, IPointerDownHandler {
                 newPos = maxY;
             }
             // Only movement beyond 0.1 units from the press counts as a drag rather than a tap.
-            if (numAbso > 0.1f)
+            if (distanceFromPress > 0.1f)
             {
                 isMoveWas = true;
             }

@@ -124,15 +124,14 @@ public class ClassShopScroll : MonoBehaviour {
     //дождаться создания всех слайдеров
     IEnumerator firstUpdate() {
 
-        while (++n < 4) yield return new WaitForFixedUpdate();
+        while (++waitSteps < 4) yield return new WaitForFixedUpdate();
 
         movePanel.SetActive(true);//для видимости в иерархии исключительно
 
         arrSliderBut.Clear();
         GameObject[] objs = GameObject.FindGameObjectsWithTag("sliderButShop");
         for (int i = 0; i < objs.Length; i++) {
-            GameObject obj = objs[i];
-            arrSliderBut.Add(obj);
+            arrSliderBut.Add(objs[i]);
         }
 
         print("ClassShopScroll firstUpdate countIcon=" + arrSliderBut.Count + "  movePanel=" + movePanel);
@@ -140,7 +139,7 @@ public class ClassShopScroll : MonoBehaviour {
         // getIconByNum returns null and moveToTarget does nothing.
         currentIcon = this.getIconByNum(this.curNumIcon);
         this.moveToTarget(currentIcon, false);
-        n = 0;
+        waitSteps = 0;
 
         if (nameOpenMode == ClassShopScroll.COINTS) {
             //так нуно
@@ -201,14 +200,14 @@ public class ClassShopScroll : MonoBehaviour {
     /// none matches.
     /// </summary>
     private GameObject getIconByNum(int numIcon) {
-        GameObject fingIt = null;
+        GameObject foundIcon = null;
         foreach (GameObject obj in arrSliderBut) {
             if (obj.GetComponent<ClassIconButSliderShop>().numIcon == numIcon) {
-                fingIt = obj;
+                foundIcon = obj;
                 break;
             }
         }
-        return fingIt;
+        return foundIcon;
     }
     
     /// <summary>
@@ -284,7 +283,7 @@ public class ClassShopScroll : MonoBehaviour {
         this.butRestore.gameObject.SetActive(false);
 
         if (ClassFlags.IsKids) {
-            Image im = ((butWardRobe.transform.Find("Image")).gameObject).GetComponent<Image>();
+            Image im = butWardRobe.transform.Find("Image").GetComponent<Image>();
             Color c = new Color(1, 1, 1, 0);
             im.color = c;
             butWardRobe.image.color = c;
@@ -350,7 +349,7 @@ public class ClassShopScroll : MonoBehaviour {
     }
     
     private void setDeactivateBut(Button but) {
-        Image im = ((but.transform.Find("Image")).gameObject).GetComponent<Image>();
+        Image im = but.transform.Find("Image").GetComponent<Image>();
         im.color = Color.grey;
         but.image.color = Color.grey;
         // z scale 0 is harmless for flat UI; the active button gets 1.1 instead of 1.
@@ -359,7 +358,7 @@ public class ClassShopScroll : MonoBehaviour {
     }
 
     private void setActivateBut(Button but) {
-        Image im = ((but.transform.Find("Image")).gameObject).GetComponent<Image>();
+        Image im = but.transform.Find("Image").GetComponent<Image>();
         im.color = Color.white;
         but.image.color = Color.white; 
         but.transform.localScale = new Vector3(1.1f, 1.1f, 0);
@@ -386,7 +385,7 @@ public class ClassShopScroll : MonoBehaviour {
         StartCoroutine(firstUpdate());
     }
 
-    private int n;
+    private int waitSteps;
 
     void OnDestroy() {
         // Cleared so a later Start does not skip the first click as already open.

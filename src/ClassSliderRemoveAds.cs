@@ -57,11 +57,11 @@ public class ClassSliderRemoveAds : MonoBehaviour, IStoreListener
         Debug.Log("+ClassSliderCoints Purchase deferred: " + item.definition.id);
     }
 
-    public void clickIconRemoveAds(ClassIconSliderRemoveads iconRemoveFds)
+    public void clickIconRemoveAds(ClassIconSliderRemoveads iconRemoveAds)
     {
         if (ClassShopScroll.IsWasMove) return;
-        print("ClassSliderRemoveAds clickIconRemoveAds " + iconRemoveFds.numIcon);
-        idProduct = iconRemoveFds.idProduct;
+        print("ClassSliderRemoveAds clickIconRemoveAds " + iconRemoveAds.numIcon);
+        idProduct = iconRemoveAds.idProduct;
 
         // The wait dialog stays up until a purchaser callback below closes it.
         ClassSliderYesNoMain.Show(ClassLocalizeText.GetText("processing..."), false, false, true);

@@ -17,15 +17,15 @@ public class ClassSliderSettings : ClassBaseMenuSlider
     private bool isClick_2;
     private bool isClick_3;
     private bool isClick_4;
-    private int n;
+    private int countClick4;
 
 	/// <summary>
 	/// Tap counters for the hidden buttons; each resets to 0 when its action fires.
 	/// </summary>
-	private int r;
+	private int countClick3;
 
-	private int f;
-    private int g;
+	private int countClick2;
+    private int countClick1;
 
     private int noText;
 
@@ -55,7 +55,7 @@ public class ClassSliderSettings : ClassBaseMenuSlider
     public void onClickClearProgress()
     {
 
-        var slider = Instantiate(Resources.Load("sliderClearProgress")) as GameObject;
+        Instantiate(Resources.Load("sliderClearProgress"));
     }
 
     public void click_1()
@@ -63,9 +63,9 @@ public class ClassSliderSettings : ClassBaseMenuSlider
         isClick_1 = true;
         testClick();
 
-        g++;
+        countClick1++;
         // Ten taps open and pass levels 1 to 99, a fixed range that ignores CountLevels.
-        if (g == 10)
+        if (countClick1 == 10)
         {
             for (int i = 1; i < 100; i++)
             {
@@ -73,7 +73,7 @@ public class ClassSliderSettings : ClassBaseMenuSlider
                 PlayerPrefs.SetInt(ClassIconLevel.NoSkipLevel + i, 1);
                 PlayerPrefs.SetInt(ClassIconLevel.PassedLevel + i, 1);
             }
-            g = 0;
+            countClick1 = 0;
             clickClose();
         }
     }
@@ -94,11 +94,11 @@ public class ClassSliderSettings : ClassBaseMenuSlider
         isClick_2 = true;
         testClick();
 
-        f++;
-        if (f == 20)
+        countClick2++;
+        if (countClick2 == 20)
         {
             ClassFlags.IsDebugNextLevelVisible = !ClassFlags.IsDebugNextLevelVisible;
-            f = 0;
+            countClick2 = 0;
             clickClose();
         }
 
@@ -108,13 +108,13 @@ public class ClassSliderSettings : ClassBaseMenuSlider
         isClick_3 = true;
         testClick();
 
-        r = r + 1;
-        if (r == 10)
+        countClick3 = countClick3 + 1;
+        if (countClick3 == 10)
         {
             ClassFlags.IsShowDebug = !ClassFlags.IsShowDebug;
             // Stored in PlayerPrefs, so the debug state persists between launches.
             PlayerPrefs.SetInt(SHOW_DEBUG, ClassFlags.IsShowDebug ? 1 : 0);
-            r = 0;
+            countClick3 = 0;
             clickClose();
         }
     }
@@ -124,12 +124,12 @@ public class ClassSliderSettings : ClassBaseMenuSlider
         isClick_4 = true;
         testClick();
 
-        n = n + 1;
-        if (n == 10)
+        countClick4 = countClick4 + 1;
+        if (countClick4 == 10)
         {
            // Ten taps show or hide the clear-progress button; the settings slider stays open.
            butClear.gameObject.SetActive(!butClear.IsActive());
-           n = 0;
+           countClick4 = 0;
         }
     }
 
