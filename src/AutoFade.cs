@@ -58,8 +58,8 @@ public class AutoFade : MonoBehaviour
 
     void Update()
     {
-        // Only the first frame Escape reads as down reports a back press; countBackDown is set to 100 so a
-        // held key stays false until released.
+        // Only the first frame Escape reads as down reports a back press; countBackDown is set to
+        // 100 so a held key stays false until released.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             countBackDown++;

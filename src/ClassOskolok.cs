@@ -25,7 +25,8 @@ public class ClassOskolok : ClassDynamicObjects {
     }
 
     /// <summary>
-    /// Impulse directions cycle left, up, right through the static NextImpulseDirection across all shards.
+    /// Impulse directions cycle left, up, right through the static NextImpulseDirection across all
+    /// shards.
     /// </summary>
     public virtual void addImpuls(float maxZnach, float minZnach, float angular) {
         var body = base.GetComponent<Rigidbody2D>();
